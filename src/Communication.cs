@@ -135,6 +135,11 @@ namespace CompactPumpe
 			return new Packet(command, mode, obj, _data, lenght);
 		}
 
+		public void ErrorFrame(CommandSet command)
+		{
+			Console.WriteLine ("ERR<=: " + DateTime.Now.TimeOfDay.ToString () + "  " + command.ToString () + " -> error answer");
+		}
+
 		void send(byte[] data)
 		{
 			port.SpecifiedDevice.SendData(data);

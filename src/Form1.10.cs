@@ -27,10 +27,6 @@ namespace CompactPumpe
         public bool deviceOnline = false;
         public static string DeviceExtName1;
 
-        private string warningWrongSerial;
-        private List<CommandSet> RequestQueue;
-        private List<WriteValue> WriteQueue;
-        public string[,] PrmList;
 
         public static string ParameterVersion;
         public static bool PRODUCER_MODE;
@@ -43,6 +39,94 @@ namespace CompactPumpe
 
         private DateTime ParameterEnableTime = new DateTime();
         public static double CORR_FACTOR_MULTIPLIER = 1000;
+        public static double CORR_FACTOR_MIN = 0.5;
+        public static double CORR_FACTOR_MAX = 2.0;
+        public static long EDIT_DELAY_TIME = 3 * TimeSpan.TicksPerSecond;
+        public static uint TimeStamp = 0;
+        public static uint TimeScale = 50;        // ms
+        public static bool CalDataRequest = false;
+        public static int CalDataRequestCount = 0;
+        public static int CalDataRequestInitCount = 0;
+
+        public static uint ControlFlags = 0;
+        public const uint SERVO_CONTROL = 1 << 0;
+        public const uint START_CONTROL = 1 << 1;
+        public const uint START_FLAG = 1 << 2;
+        public const uint STOP = 1 << 3;
+        public const uint START = 1 << 4;
+        public const uint PRESS_COMPLETE_FLAG = 1 << 5;
+
+        public delegate void ProgressCallback(int percent);
+        public new delegate void Update(int percent, bool NewStatus, bool success);
+        public delegate void SetVal(AquaControls.AquaGauge ctrl, AquaControls.AquaGauge ctrl2, float val, float val2);
+        public delegate void OnDataRecieved(object sender, UsbLibrary.DataRecievedEventArgs args);
+
+        private Functions func;
+        private Form2 printDialog;
+        private System.Windows.Forms.PrintDialog dia;
+        private System.Windows.Forms.PrintPreviewDialog pdia;
+        private System.Timers.Timer startup;
+        private UsbLibrary.UsbHidPort usbHid;
+        private StyleButton lastbutton;
+        private int DevVendor = 0x04D8;
+        private int DevProduct = 0x003F;
+
+        private bool CSV_Export = false;
+        private bool CalMonthRefresh = false;
+        private bool SYDAZO_CP10 = false;
+        private bool SYDAZO_CP20 = false;
+        private bool SYDAZO_CC20 = false;
+        private bool akkuWarn = false;
+        private bool serviceWarn = false;
+        private bool getNewestCurve = false;
+        private bool reload = false;
+        private bool repCurvesFinished = false;
+        private int InitSteps = 0;
+        private int PollingCounter = 0;
+        private int PollingCounter2 = 0;
+        private int RequestCounter = 0;
+        private int StoreButtonEnableTime = 0;
+        private int currentRecvRepCurve = 0;
+        private int data_step1 = 0;
+        private int data_step2 = 0;
+        private int data_step_count1 = 0;
+        private int packetPressungCounter = 0;
+        private int pagenumber = 0;
+        private int pollingInterval1 = 0;
+        private int pollingInterval2 = 0;
+        private int preCurveFunction = 0;
+        private int tickCounter = 0;
+        private int DayCycleCount = 0;
+        private int DayCycleNumber = 0;
+        private int DES_CLAMPING_FORCE = 0;
+
+        private string DeviceType1;
+        private string DeviceType2;
+        private string DeviceExtName2;
+        private string DeviceExtNameTxt11;
+        private string DeviceExtNameTxt12;
+        private string DeviceExtNameTxt13;
+        private string DeviceExtNameTxt14;
+        private string DeviceExtNumberTxt1;
+        private string DeviceExtNumberTxt2;
+        private string DeviceExtNumberTxt3;
+        private string DeviceExtNumberTxt4;
+
+        private SystemErrors systemErr;
+        private AkkuErrors akkuErr;
+        private HardwareErrors hardwErr;
+
+        // Eingabesperre: Start der letzten Eingabe und verbleibende Ticks
+        private DateTime TimerStart_DesiredValue;
+        private DateTime TimerStart_Service_txtOperatingTime;
+        private DateTime TimerStart_Service_txtOperatingCounter;
+        private DateTime TimerStart_Service_txtServiceCounter;
+        private DateTime TimerStart_Tab3_numDesiredCurrentReference;
+        private long Timer_DesiredValue = 0;
+        private long Timer_Service_txtOperatingTime = 0;
+        private long Timer_Service_txtOperatingCounter = 0;
+        private long Timer_Service_txtServiceCounter = 0;
+        private long Timer_Tab3_numDesiredCurrentReference = 0;
 
         public void SetLanguage(string lang, Pabo.Calendar.MonthCalendar cal)
         {

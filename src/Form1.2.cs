@@ -242,7 +242,7 @@ namespace CompactPumpe
                                 monthCalendar2.MonthChanged += new Pabo.Calendar.MonthChangedEventHandler(this.monthCalendar2_MonthChanged);
 
                                 // read out the pressings of one day
-                                comm.SendFrame(CommandSet.OperatingCurveDay, false, new byte[] { curve.Date[0], curve.Date[1] });
+                                comm.SendFrame(CommandSet.OperatingCurveDay, false, new byte[] { curve.Date[0], curve.Date[1], curve.Date[2] });
                             }
                             break;
                         // Byte 0 is the year after 2000, byte 1 the month, and bytes 2-5 a bit
@@ -465,6 +465,7 @@ namespace CompactPumpe
                         // The default reading is Celsius. With the Fahrenheit menu item checked,
                         // the value is truncated to an integer and converted by CalcDegFar.
                         case CommandSet.BoardTemperature:
+                            TP.BoardTemperature = Convert.ToInt32(packet.data);
                             if (FarToolStripMenuItem.Checked == true)
                             {
                                 gaugeTemp.Value = CalcDegFar((int)Convert.ToSingle(packet.data));
@@ -532,7 +533,7 @@ namespace CompactPumpe
                         // and ConfigFlags, so those must be read first for the right branch.
                         case CommandSet.DesiredPressure:
                             DP.DesiredPressure = Convert.ToUInt16(packet.data);
-                            if (this.FORCE_DATA)
+                            if (FORCE_DATA)
                             {
                                 this.DES_CLAMPING_FORCE = Convert.ToInt32(packet.data);
                                 numPressure_Service.Value = numPressure.Value = Convert.ToDecimal(packet.data);
@@ -555,7 +556,7 @@ namespace CompactPumpe
                                     numPressure_Service.Value = Convert.ToDecimal(packet.data);
                                 }
 
-                                Tab3_txtPressureN.Text = calc.CalculateForceData(Convert.ToInt32(numPressure.Value * 10), 1, Convert.ToDouble(DP.PistonDiameter) / 10, this.SPRING_FORCE).ToString();
+                                Tab3_txtPressureN.Text = calc.CalculateForceData(Convert.ToInt32(numPressure.Value * 10), 1, Convert.ToDouble(DP.PistonDiameter) / 10, SPRING_FORCE).ToString();
                             }
                             // All three desired value controls end up with the same value.
                             numDesiredValue.Value = numPressure_Service.Value = numPressure.Value; 
@@ -740,7 +741,7 @@ namespace CompactPumpe
                                 SYDAZO_CP20 = false;
                                 SYDAZO_CC20 = false;
                                 DP.ConfigFlags |= ForceData;
-                                this.FORCE_DATA = true;
+                                FORCE_DATA = true;
                             }
                             else if (DP.DeviceType == "CP20        ")
                             {
@@ -748,7 +749,7 @@ namespace CompactPumpe
                                 SYDAZO_CP20 = true;
                                 SYDAZO_CC20 = false;
                                 DP.ConfigFlags |= ForceData;
-                                this.FORCE_DATA = true;
+                                FORCE_DATA = true;
                             }
                             else if (DP.DeviceType == "CC20        ")
                             {
@@ -756,14 +757,14 @@ namespace CompactPumpe
                                 SYDAZO_CP20 = false;
                                 SYDAZO_CC20 = true;
                                 DP.ConfigFlags |= ForceData;
-                                this.FORCE_DATA = true;
+                                FORCE_DATA = true;
                             }
                             else if ((DP.ConfigFlags & ForceData) != 0)
                             {
                                 SYDAZO_CP10 = false;
                                 SYDAZO_CP20 = false;
                                 SYDAZO_CC20 = false;
-                                this.FORCE_DATA = true;
+                                FORCE_DATA = true;
                             }
                             else
                             {
@@ -1137,7 +1138,7 @@ namespace CompactPumpe
                 DateTime WriteForm = DateTime.Now;
                 WriteForm.AddMilliseconds(10);
 
-                comm.SendFrame(RequestQueue[0]);
+                comm.SendFrame(RequestQueue[0], false);
                 if (RequestQueue.Count > 0)
                     RequestQueue.RemoveAt(0);
             }
@@ -1167,11 +1168,11 @@ namespace CompactPumpe
                 }
                 try
                 {
-                    progressBar.Value = 100 - (100 * CalDataRequestCount / CalDataRequestCount);
+                    progressBar.Value = 100 - (100 * CalDataRequestCount / CalDataRequestInitCount);
                 }
                 catch
                 {
-                    if((100 - (100 * CalDataRequestCount / CalDataRequestCount)) > progressBar.Maximum)
+                    if((100 - (100 * CalDataRequestCount / CalDataRequestInitCount)) > progressBar.Maximum)
                         progressBar.Value = progressBar.Maximum;
                     else
                         progressBar.Value = progressBar.Minimum;

@@ -291,7 +291,7 @@ namespace CompactPumpe
                         case 4:
                             if (((Form1.ControlFlags & Form1.START_FLAG) != 0) && ((Form1.ControlFlags & Form1.STOP) == 0))
                             {
-                                comm.SendFrame(CommandSet.ButtonInput, true, new byte[] { Convert.ToByte(1) });
+                                comm.SendFrame(CommandSet.StartSwitch, true, new byte[] { Convert.ToByte(1) });
                             }
                             data_step2++;
                             if (data_step2 > 3)
@@ -311,7 +311,7 @@ namespace CompactPumpe
                 {
                     if ((Form1.ControlFlags & Form1.START_FLAG) != 0 && (Form1.ControlFlags & Form1.STOP) == 0)
                     {
-                        comm.SendFrame(CommandSet.ButtonInput, true, new byte[] { Convert.ToByte(1) });
+                        comm.SendFrame(CommandSet.StartSwitch, true, new byte[] { Convert.ToByte(1) });
                     }
                     pollingInterval1 = 0;
                 }

@@ -1,5 +1,4 @@
 using System;
-using MiscFunc;
 using System.Windows.Forms;
 using System.Drawing;
 using ZedGraph;

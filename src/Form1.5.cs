@@ -10,8 +10,6 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Threading;
 using CompactPumpe.Properties;
-using Tool_Software;
-using USBHID;
 
 namespace CompactPumpe
 {

@@ -1,7 +1,5 @@
-using Elem;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.VisualBasic.PowerPacks;
-using Ozeki.Libs.Rtf;
 using Pabo.Calendar;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using System.Xml;
 using ZedGraph;
 using Pabo.Calendar;
-using PrintHelper;
 
 namespace CompactPumpe
 {
@@ -70,7 +69,7 @@ namespace CompactPumpe
  
                     // Send month change request                                                 
                     // Year                                                                      
-                    comm.SendFrame(CommandSet.OperatingCalendarMonth, false, new byte[2] { Convert.ToByte(monthCalendar2.ActiveMonth.Year - 2000), Convert.ToByte(monthCalendar2.ActiveMonth.Month) });
+                    comm.SendFrame(CommandSet.OperatingCurveMonth, false, new byte[2] { Convert.ToByte(monthCalendar2.ActiveMonth.Year - 2000), Convert.ToByte(monthCalendar2.ActiveMonth.Month) });
                 }
             }
             // The forced refresh applies to one pass only.
@@ -152,7 +151,7 @@ namespace CompactPumpe
  
                 // Send day change request
                 // Year
-                comm.SendFrame(CommandSet.OperatingCalendarDay, true, new byte[3] { Convert.ToByte(date.Year - 2000), Convert.ToByte(date.Month), Convert.ToByte(date.Day) });
+                comm.SendFrame(CommandSet.OperatingCurveDay, true, new byte[3] { Convert.ToByte(date.Year - 2000), Convert.ToByte(date.Month), Convert.ToByte(date.Day) });
             }
 		}
 
@@ -526,7 +525,7 @@ namespace CompactPumpe
 
 		private void svenskaToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			SetLanguage("se", monthCalendar2);
+			SetLanguage("sv", monthCalendar2);
 		}
 
 		private void dutchToolStripMenuItem_Click(object sender, EventArgs e)

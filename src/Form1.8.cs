@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using ZedGraph;
-using PetaPoco;
 using System.Xml.Serialization;
 
 namespace CompactPumpe
@@ -18,40 +17,19 @@ namespace CompactPumpe
         private System.Windows.Forms.Label lblPerssure;
         private System.Windows.Forms.Label lblBatteryVoltage2;
         private System.Windows.Forms.Label lbltotalRunningTime;
-        private System.Windows.Forms.OpenFileDialog xmlOpenDialog;
         private System.Windows.Forms.Label CurveData_Current_lblMaxPerssure;
         private System.Windows.Forms.Label CurveData_Current_lblPerssure;
-        private System.Windows.Forms.TextBox txtParameterFile;
         private System.Windows.Forms.NumericUpDown numDeriveLow;
         private System.Windows.Forms.NumericUpDown numDeriveHigh;
-        private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.DateTimePicker dtServiceDate;
 
-        private Communication comm = new Communication();
-        private Calculations calc = new Calculations();
-        /// <summary>
-        /// These statics are shared by all Form1 instances and are read by both printing and chart
-        /// drawing.
-        /// </summary>
-        public static Form1.DeviceParameter DP; //erweitert von
-        public bool deviceOnline = false; // Status Device (Online oder Offline)
+        private Calculations calc;
         private int currentRepCurve = 0; // Aktuelle Kurvennummer (Zählt die Kurven hoch, die gedruckt werden sollen)
         private int pages = 0;
         private SizeF s2;
-        private string ProtocolName = "";
-        private string ProcessData = "";
-        private string SystemErrPressure_warn;
-        /// <summary>
-        /// repCurveIds is read by the same index as repCurves, so it must hold at least as many
-        /// entries.
-        /// </summary>
-        List<int> repCurveIds = new List<int>();
-        List<DataCurve> repCurves = new List<DataCurve>();
 
         public static uint StartCount;
         public static bool FORCE_DATA;
         public static bool CurrentProcessDataCurve;
-        public static double CORR_FACTOR_MULTIPLIER;
         public static int SPRING_FORCE;
 
         #endregion

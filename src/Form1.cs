@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MyLib;
-using MyForms;
 using System.IO;
 using UsbLibrary;
 using System.Diagnostics;
-using CompactPumpe.Enums;
 using CompactPumpe.Properties;
 using System.Security.Cryptography;
 using System.Globalization;
@@ -125,6 +122,39 @@ namespace CompactPumpe
             public string DeviceExtName1;
             public string DeviceExtNumber1;
             public int ConfigFlags;
+            public string DeviceType;
+            public string PCB_ID;
+            public uint OperatingHours;
+            public uint DeviceExtNumber;
+            public double CorrelationFactor1;
+            public ushort DesiredPressure;
+            public ushort PistonDiameter;       // 0,1 mm
+            public ushort HoldTime;
+            public ushort DeviceOverrunTime;
+            public ushort DesiredCurrentRef;
+            public ushort DesiredValueSlope;
+            public ushort ServoOverrunTime;
+            public ushort ServoOverrunTimeMax;
+            public ushort DesiredPressureLimitH;
+            public ushort DesiredPressureLimitL;
+            public ushort ForceDeviation;
+        }
+
+        public struct TestParameters
+        {
+            public ushort FirmwareVersionNumber;
+            public string Language;
+            public uint OperatingCounter;
+            public uint CommFlags;
+            public ushort ConfigFlags;
+            public int MotorCurrent;
+            public int MotorVoltage;
+            public int MotorRev;
+            public uint ServoCurrent;
+            public uint ServoCurrentMax;
+            public uint Poti_1;
+            public uint Poti_2;
+            public int BoardTemperature;
         }
 
         private DateTime SystemDate = DateTime.Now;
