@@ -41,7 +41,8 @@ namespace CompactPumpe
             WriteQueue.Add(new WriteValue(CommandSet.ServiceStartDay, Convert.ToByte(checkBox1.Checked ? dtServiceDate.Value.Day : 0), true));
             WriteQueue.Add(new WriteValue(CommandSet.ServiceStartMonth, Convert.ToByte(checkBox1.Checked ? dtServiceDate.Value.Month : 0), true));
             WriteQueue.Add(new WriteValue(CommandSet.ServiceStartYear, Convert.ToUInt16(checkBox1.Checked ? dtServiceDate.Value.Year : 0), true));
-            WriteQueue.Add(new WriteValue(CommandSet.TemperatureLimitMin, Convert.ToInt16(numTemperatureLimitMin.Value), true));
+            // Shown one below the device value, so one is added back.
+            WriteQueue.Add(new WriteValue(CommandSet.TemperatureLimitMin, Convert.ToInt16(numTemperatureLimitMin.Value + 1), true));
             WriteQueue.Add(new WriteValue(CommandSet.TemperatureLimitMax, Convert.ToInt16(numTemperatureLimitMax.Value), true));
             WriteQueue.Add(new WriteValue(CommandSet.PowerOffTime, Convert.ToUInt16(numPowerOffTime.Value), true));
             WriteQueue.Add(new WriteValue(CommandSet.DesiredPressure, Convert.ToUInt16(numPressure.Value), true));
