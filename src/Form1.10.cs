@@ -616,7 +616,7 @@ namespace CompactPumpe
         private int CalcFarDeg(int far)
         {
             int deg;
-            deg = (int)((far - 32) / 1.8);
+            deg = (int)Math.Round((far - 32) / 1.8);
             return deg;
         }
 

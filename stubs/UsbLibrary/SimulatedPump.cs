@@ -11,7 +11,7 @@ namespace UsbLibrary
     /// Simulierte Pumpe mit Registern, Uhr, Live-Werten und gespeicherten Pressungen.
     /// Anfrage: [1] Befehl, [2] Schreibflag, [3..4] Länge, [5..] Nutzdaten; die Antwort trägt in [2] den Modus.
     /// Ein Lesebefehl liefert den Wert in seiner Länge (1, 2 oder 4 Bytes, Texte 6 bzw. 2 Bytes), ein Schreibbefehl
-    /// speichert ihn und liefert ihn mit WRITE_SUCCESS zurück; unbekannte Befehle bekommen 22, 0, 0.
+    /// speichert ihn und wird mit WRITE_SUCCESS ohne Nutzdaten beantwortet; unbekannte Befehle bekommen 22, 0, 0.
     /// Die Uhr läuft mit der PC-Uhr, verschoben um COMPACTPUMPE_CLOCK_OFFSET Sekunden.
     /// </summary>
     public class SimulatedPump
@@ -230,7 +230,7 @@ namespace UsbLibrary
                 {
                     try { a = write ? Write(c, p, length) : Read(c); }
                     catch (ArgumentException) { a = null; }
-                    if (a != null && write) return Frame(c, CommandMode.WRITE_SUCCESS, a);
+                    if (a != null && write) return Frame(c, CommandMode.WRITE_SUCCESS, new byte[0]);
                 }
                 return Frame(c, write ? CommandMode.WRITE : CommandMode.READ, a ?? new byte[] { 22, 0, 0 });
             }

@@ -53,6 +53,18 @@ namespace CompactPumpe.Tests
             return Form.Call(name, args);
         }
 
+        /// <summary>
+        /// The program's user settings (Properties.Settings.Default).
+        /// </summary>
+        public static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get
+            {
+                Type settings = typeof(Form1).Assembly.GetType("CompactPumpe.Properties.Settings");
+                return (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null, null);
+            }
+        }
+
         public static void WaitFor(Func<bool> done, int ms = 20000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
