@@ -149,6 +149,14 @@ namespace CompactPumpe.Tests
                     Assert.Equal((service - 1).ToString(), app.Get<TextBox>("txtService").Text);
                     byte[] saved = File.ReadAllBytes(file);
                     Assert.Equal(app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves")[counter], saved);
+
+                    // A counter that jumps ahead makes the program fetch and save the curve as well.
+                    app.Port.Pump.Get<Dictionary<CommandSet, long>>("reg")[CommandSet.OperatingCounter] += 5;
+                    app.Port.Pump.Press();
+                    counter = (uint)app.Register(CommandSet.OperatingCounter);
+                    file = Path.Combine(diary, "210345_" + counter.ToString("D6") + ".crv");
+                    App.WaitFor(() => File.Exists(file) && app.Idle);
+                    Assert.Equal(app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves")[counter], File.ReadAllBytes(file));
                 }
             }
             finally
