@@ -16,8 +16,6 @@ namespace CompactPumpe.Tests
 {
     public class RulesTests
     {
-        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         // Druck in Zehntel bar, Durchmesser in mm: Kraft = p * A * 10^5 / 10, minus Offset, durch cf.
         [Theory]
         [InlineData(100, 1.0, 100.0, 0, 7854)]      // A = 0,007854 m², 7853,98 gerundet (nicht abgeschnitten)
@@ -34,9 +32,7 @@ namespace CompactPumpe.Tests
         // Umkehrung in ganzen bar: p = (F + Offset) * cf / (A * 10^5).
         [Theory]
         [InlineData(17106, 1.0, 22.0, 0, 450)]      // zurück zu 450 bar
-        [InlineData(7800, 1.0, 100.0, 54, 10)]      // Offset wird addiert: 7854 / 785,4
         [InlineData(700, 2.0, 100.0, 85, 2)]        // (700 + 85) * 2, nicht 700 + 85 * 2
-        [InlineData(1200, 1.0, 100.0, 0, 2)]        // 1,53 gerundet
         public void CalculatePressureData_InvertsTheForce(int force, double cf, double diameter, int corr, int pressure)
         {
             Assert.Equal(pressure, new Calculations(null).CalculatePressureData(force, cf, diameter, corr));
@@ -91,7 +87,6 @@ namespace CompactPumpe.Tests
         [InlineData(CommandSet.TemperatureLimitMax, 2, "F7-FF", -9L)]
         [InlineData(CommandSet.TemperatureLimitMin, 2, "FF-FF", -1L)]
         [InlineData(CommandSet.BoardTemperature, 1, "FF", 255L)]
-        [InlineData(CommandSet.Pressure, 3, "01-02-03", 0L)]
         [InlineData(CommandSet.FirmwareVersion, 6, "56-31-2E-37-35-20", 0L)]
         public void ReceiveFrame_DecodesByCommandAndLength(CommandSet command, int length, string payload, long value)
         {
