@@ -321,9 +321,9 @@ namespace CompactPumpe
                             uint Count = BitConverter.ToUInt16(packet.byteData, 4);
                             if ((Begin <= TP.OperatingCounter) && (Count != 0))
                             {
-                                if (this.selected.Date == DateTime.Now.Date)
+                                if (printDialog == null && this.selected.Date == DateTime.Now.Date)
                                 {
-                                    // For today the range is widened to reach the known counter,
+                                    // For today in the main calendar the range is widened to reach the known counter,
                                     // inclusive. For example, Begin 100, Count 5 and known counter
                                     // 110 give Count 11, so counters 100 to 110 are added.
                                     if (Begin + Count < TP.OperatingCounter)

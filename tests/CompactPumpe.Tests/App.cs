@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -16,6 +18,7 @@ namespace CompactPumpe.Tests
 
         public readonly Form1 Form;
         public readonly UsbHidPort Port;
+        readonly List<System.Windows.Forms.Timer> timers = new List<System.Windows.Forms.Timer>();
 
         public App(bool plugged = true)
         {
@@ -90,10 +93,11 @@ namespace CompactPumpe.Tests
         public void Answer(Func<Form, bool> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timers.Add(timer);
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                     if (f != Form && f.Visible && answer(f))
                     {
                         timer.Stop();
@@ -113,6 +117,8 @@ namespace CompactPumpe.Tests
 
         public void Dispose()
         {
+            foreach (System.Windows.Forms.Timer timer in timers)
+                timer.Dispose();
             Form.Close();
             Form.Dispose();
             Application.DoEvents();
