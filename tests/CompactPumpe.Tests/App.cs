@@ -46,6 +46,17 @@ namespace CompactPumpe.Tests
             return Port.Pump.Get<System.Collections.Generic.Dictionary<CommandSet, long>>("reg")[command];
         }
 
+        /// <summary>
+        /// The stand-in pump's record of a pressing, read with DataCurve's layout as the program reads it.
+        /// </summary>
+        public DataCurve Record(long counter)
+        {
+            byte[] record = Port.Pump.Get<System.Collections.Generic.SortedDictionary<uint, byte[]>>("curves")[(uint)counter];
+            System.Runtime.InteropServices.GCHandle pin = System.Runtime.InteropServices.GCHandle.Alloc(record, System.Runtime.InteropServices.GCHandleType.Pinned);
+            try { return (DataCurve)System.Runtime.InteropServices.Marshal.PtrToStructure(pin.AddrOfPinnedObject(), typeof(DataCurve)); }
+            finally { pin.Free(); }
+        }
+
         public T Get<T>(string name)
         {
             return Form.Get<T>(name);

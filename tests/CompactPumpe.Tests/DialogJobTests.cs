@@ -7,8 +7,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Programmer;
@@ -60,9 +58,9 @@ namespace CompactPumpe.Tests
 
                 Assert.Equal(chosen, fetched.Select(c => (long)c.OperatingCounter));
                 // two of the pump's last day but one, one of its last day
-                DateTime[] days = app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves").Keys.Select(c => Day(Record(app, c))).Distinct().Reverse().Take(2).ToArray();
+                DateTime[] days = app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves").Keys.Select(c => Day(app.Record(c))).Distinct().Reverse().Take(2).ToArray();
                 Assert.Equal(new[] { days[1], days[1], days[0] }, fetched.Select(Day));
-                Assert.Equal(chosen.Select(c => Record(app, c).MaxPressure), fetched.Select(c => c.MaxPressure));
+                Assert.Equal(chosen.Select(c => app.Record(c).MaxPressure), fetched.Select(c => c.MaxPressure));
                 Assert.Single(pages);
             }
         }
@@ -87,8 +85,8 @@ namespace CompactPumpe.Tests
                             rows.Add(row);
                     Func<string, IEnumerable<string>> values = name => rows.Where(r => r[0] == name).Select(r => r[1]);
                     Assert.Equal(chosen.Select(c => c.ToString("000000")), values("Cycle:"));
-                    Assert.Equal(chosen.Select(c => Record(app, c).DesiredPressure.ToString()), values("Target-value:"));
-                    Assert.Equal(chosen.Select(c => Record(app, c).MaxPressure.ToString()), values("Max-value:"));
+                    Assert.Equal(chosen.Select(c => app.Record(c).DesiredPressure.ToString()), values("Target-value:"));
+                    Assert.Equal(chosen.Select(c => app.Record(c).MaxPressure.ToString()), values("Max-value:"));
 
                     // the same choice again: the message names the file, which stays as it was
                     byte[] before = File.ReadAllBytes(file);
@@ -187,25 +185,21 @@ namespace CompactPumpe.Tests
                 string dir = TempDir(), serial = app.Get<TextBox>("txtSerial").Text;
                 File.WriteAllText(Path.Combine(dir, serial + "_CR.txt"), "Schlauch getauscht");
                 File.WriteAllText(Path.Combine(dir, serial + "_SR.txt"), "Dichtungen erneuert");
-                object old = Diary.GetValue(Settings);
+                object old = App.Settings["Diary"];
                 try
                 {
-                    Diary.SetValue(Settings, dir);
+                    App.Settings["Diary"] = dir;
                     app.Call("btnDiary_Click", app.Get<StyleButton>("btnDiary"), EventArgs.Empty);
                     Assert.Equal("Schlauch getauscht", app.Get<TextBox>("textBoxCD").Text);
                     Assert.Equal("Dichtungen erneuert", app.Get<TextBox>("textBoxSD").Text);
                 }
                 finally
                 {
-                    Diary.SetValue(Settings, old);
+                    App.Settings["Diary"] = old;
                     Directory.Delete(dir, true);
                 }
             }
         }
-
-        // Settings.Default.Diary (Settings is internal to the program)
-        static readonly PropertyInfo Diary = typeof(Form1).Assembly.GetType("CompactPumpe.Properties.Settings").GetProperty("Diary");
-        static object Settings { get { return Diary.DeclaringType.GetProperty("Default").GetValue(null); } }
 
         // Form2: of the last two days with pressings, checks two pressings of the first and one of the second (noted in
         // chosen), then OK.
@@ -340,15 +334,6 @@ namespace CompactPumpe.Tests
         static DateTime Day(DataCurve curve) => new DateTime(2000 + curve.Date[0], curve.Date[1], curve.Date[2]);
 
         static byte[] Png(Bitmap page) => (byte[])new ImageConverter().ConvertTo(page, typeof(byte[]));
-
-        // The stand-in pump's record of a pressing, read with DataCurve's layout.
-        static DataCurve Record(App app, long counter)
-        {
-            byte[] record = app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves")[(uint)counter];
-            GCHandle pin = GCHandle.Alloc(record, GCHandleType.Pinned);
-            try { return (DataCurve)Marshal.PtrToStructure(pin.AddrOfPinnedObject(), typeof(DataCurve)); }
-            finally { pin.Free(); }
-        }
 
         static string TempDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
     }

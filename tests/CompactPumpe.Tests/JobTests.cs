@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -15,19 +14,10 @@ namespace CompactPumpe.Tests
     /// </summary>
     public class JobTests
     {
-        static DataCurve Record(App app, uint counter)
-        {
-            byte[] bytes = app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves")[counter];
-            GCHandle pin = GCHandle.Alloc(bytes, GCHandleType.Pinned);
-            DataCurve curve = (DataCurve)Marshal.PtrToStructure(pin.AddrOfPinnedObject(), typeof(DataCurve));
-            pin.Free();
-            return curve;
-        }
-
         static List<uint> CountersOf(App app, DateTime day)
         {
             return app.Port.Pump.Get<SortedDictionary<uint, byte[]>>("curves").Keys
-                .Where(c => { DataCurve r = Record(app, c); return new DateTime(2000 + r.Date[0], r.Date[1], r.Date[2]) == day; }).ToList();
+                .Where(c => { DataCurve r = app.Record(c); return new DateTime(2000 + r.Date[0], r.Date[1], r.Date[2]) == day; }).ToList();
         }
 
         static List<uint> Listed(App app)
@@ -107,7 +97,7 @@ namespace CompactPumpe.Tests
                 DateTime day = days[0];
                 cal.SelectDate(day);
                 App.WaitFor(() => Listed(app).SequenceEqual(CountersOf(app, day)) && app.Get<TextBox>("txtCurveCounter").Text == Listed(app).Last().ToString() && app.Idle);
-                DataCurve record = Record(app, Listed(app).Last());
+                DataCurve record = app.Record(Listed(app).Last());
                 Assert.Equal(record.DesiredPressure.ToString(), app.Get<TextBox>("txtCurvePressure").Text);
                 Assert.Equal(record.MaxPressure.ToString(), app.Get<TextBox>("txtCurveMaxPressure").Text);
                 Assert.Equal("[bar]", app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.YAxis.Title.Text);
@@ -121,7 +111,7 @@ namespace CompactPumpe.Tests
                 app.Get<TextBox>("txtCurveCounter").Text = "";
                 app.Port.Plug();
                 App.WaitFor(() => app.Get<TextBox>("txtCurveDate").Text != "" && app.Idle, 60000);
-                record = Record(app, (uint)app.Register(CommandSet.OperatingCounter));
+                record = app.Record((uint)app.Register(CommandSet.OperatingCounter));
                 int force = new Calculations(app.Form).CalculateForceData(record.MaxPressure * 10, 1, 22.0, 0);
                 Assert.Equal(force.ToString(), app.Get<TextBox>("txtCurveMaxPressure").Text);
                 Assert.Equal("[N]", app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.YAxis.Title.Text);
