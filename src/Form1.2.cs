@@ -626,9 +626,10 @@ namespace CompactPumpe
                         // Day, month and year arrive separately, and each replaces one part of the
                         // current ServiceDate. An in-between combination can be invalid, such as
                         // day 30 with month 2. The catch then clears the service date display, and
-                        // a later part may restore it. Accepted days are 1 to 30.
+                        // a later part may restore it: a day that the current month lacks is kept
+                        // in January until the month arrives. Accepted days are 1 to 31.
                         case CommandSet.ServiceStartDay:
-                            if (Convert.ToInt32(packet.data) > 0 && Convert.ToInt32(packet.data) < 31)
+                            if (Convert.ToInt32(packet.data) > 0 && Convert.ToInt32(packet.data) <= 31)
                             {
                                 try
                                 {
@@ -640,6 +641,7 @@ namespace CompactPumpe
                                 }
                                 catch
                                 {
+                                    this.ServiceDate = new DateTime(ServiceDate.Year, 1, Convert.ToInt32(packet.data));
                                     checkBox1.Checked = false;
                                     dtServiceDate.Enabled = false;
                                     txtGuarantee.Text = "";

@@ -85,6 +85,8 @@ namespace CompactPumpe
             selectedCurves.Remove(counter);
             if (e.NewValue == CheckState.Checked)
                 selectedCurves.Add(counter);
+            // OK nur mit mindestens einer angehakten Pressung (lblReport_Click setzt sie voraus)
+            btnOK.Enabled = selectedCurves.Count > 0;
         }
     }
 }

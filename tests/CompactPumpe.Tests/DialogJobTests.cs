@@ -46,9 +46,10 @@ namespace CompactPumpe.Tests
             using (App app = new App())
             {
                 List<long> chosen = new List<long>();
+                List<bool> okEnabled = new List<bool>();
                 List<DataCurve> fetched = null;
                 List<Bitmap> pages = null;
-                app.Answer(ChoosePressings(chosen));
+                app.Answer(ChoosePressings(chosen, okEnabled));
                 app.Answer(Preview(p =>
                 {
                     fetched = new List<DataCurve>(app.Get<List<DataCurve>>("repCurves"));
@@ -62,6 +63,8 @@ namespace CompactPumpe.Tests
                 Assert.Equal(new[] { days[1], days[1], days[0] }, fetched.Select(Day));
                 Assert.Equal(chosen.Select(c => app.Record(c).MaxPressure), fetched.Select(c => c.MaxPressure));
                 Assert.Single(pages);
+                // OK only while a pressing is ticked: none before the first day's, then those of the other day count
+                Assert.Equal(new[] { false, true }, okEnabled);
             }
         }
 
@@ -202,8 +205,8 @@ namespace CompactPumpe.Tests
         }
 
         // Form2: of the last two days with pressings, checks two pressings of the first and one of the second (noted in
-        // chosen), then OK.
-        static Func<Form, bool> ChoosePressings(List<long> chosen)
+        // chosen), then OK. okEnabled notes whether OK could be clicked before each day's ticks.
+        static Func<Form, bool> ChoosePressings(List<long> chosen, List<bool> okEnabled = null)
         {
             int step = 0;
             DateTime[] days = null;
@@ -219,6 +222,8 @@ namespace CompactPumpe.Tests
                     days = dialog.BoldedDates.OrderBy(d => d).Skip(dialog.BoldedDates.Length - 2).ToArray();
                 if (step == 0 ? days == null : list.Items.Count == 0)
                     return false;
+                if (step > 0 && okEnabled != null)
+                    okEnabled.Add(dialog.Get<Button>("btnOK").Enabled);
                 if (step > 0)
                     for (int i = 0; i < (step == 1 ? 2 : 1); i++)
                     {

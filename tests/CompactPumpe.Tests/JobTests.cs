@@ -217,7 +217,7 @@ namespace CompactPumpe.Tests
                 app.Call("btnSetSerialNumber_Click", null, EventArgs.Empty);
                 app.Get<TextBox>("Service_txtServiceCounter").Text = "777";
                 app.Call("btnSetServiceCounter_Click", null, EventArgs.Empty);
-                app.Get<DateTimePicker>("datGuarantee").Value = new DateTime(2026, 3, 15);
+                app.Get<DateTimePicker>("datGuarantee").Value = new DateTime(2026, 5, 31);
                 app.Call("btnSetGuarantee_Click", null, EventArgs.Empty);
                 app.Get<DateTimePicker>("Tab2_dateTimePicker").Value = new DateTime(2025, 7, 1, 10, 0, 0);
                 app.Call("btnSetDateTime_Click", null, EventArgs.Empty);
@@ -230,10 +230,14 @@ namespace CompactPumpe.Tests
 
                 Assert.Equal(123456, app.Register(CommandSet.SerialNumber));
                 Assert.Equal(777, app.Register(CommandSet.ServiceLimit));
-                Assert.Equal(new long[] { 15, 3, 2026 }, new[] { app.Register(CommandSet.ServiceStartDay), app.Register(CommandSet.ServiceStartMonth), app.Register(CommandSet.ServiceStartYear) });
+                Assert.Equal(new long[] { 31, 5, 2026 }, new[] { app.Register(CommandSet.ServiceStartDay), app.Register(CommandSet.ServiceStartMonth), app.Register(CommandSet.ServiceStartYear) });
                 DateTime clock = DateTime.Now + app.Port.Pump.Get<TimeSpan>("offset");
                 Assert.Equal(new DateTime(2025, 7, 1), clock.Date);
                 Assert.Equal(new long[] { 480, 380, 420 }, new[] { app.Register(CommandSet.DesiredPressureLimitH), app.Register(CommandSet.DesiredPressureLimitL), app.Register(CommandSet.DesiredPressure) });
+                // read back: the 31st shows as such, whatever month the date read before lay in
+                app.Call("btnReadVal_Click", null, EventArgs.Empty);
+                App.WaitFor(() => app.Idle);
+                Assert.Equal("31.05.2026", app.Get<TextBox>("txtGuarantee").Text);
 
                 app.Call("btnResetGuarantee_Click", null, EventArgs.Empty);
                 app.Get<TextBox>("Service_txtOperatingTime").Text = "0:00:00";
