@@ -340,10 +340,11 @@ namespace CompactPumpe
                                         {
                                             if (printDialog == null)
                                             {
-                                                // Each counter is added to the list only once. While
-                                                // printing, counters go to the print dialog instead.
-                                                if (!lstPressungen.Items.Contains(Begin + i))
-                                                    lstPressungen.Items.Add(Begin + i);
+                                                // Each counter is listed only once: one already listed
+                                                // moves to the end. While printing, counters go to the
+                                                // print dialog instead.
+                                                lstPressungen.Items.Remove((uint)(Begin + i));
+                                                lstPressungen.Items.Add((uint)(Begin + i));
                                             }
                                             else
                                             {

@@ -134,7 +134,10 @@ namespace CompactPumpe.Tests
                     string file = Path.Combine(diary, "210345_" + counter.ToString("D6") + ".crv");
                     App.WaitFor(() => File.Exists(file) && app.Idle);
 
+                    // The day's counters, each once, end with the new one, which is selected.
+                    Assert.Equal(CountersOf(app, DateTime.Today), Listed(app));
                     Assert.Equal(counter, Listed(app).Last());
+                    Assert.Equal(counter, Convert.ToUInt32(app.Get<ListBox>("lstPressungen").SelectedItem));
                     Assert.Equal(counter.ToString(), app.Get<TextBox>("txtOperatingCounter").Text);
                     Assert.Equal((service - 1).ToString(), app.Get<TextBox>("txtService").Text);
                     byte[] saved = File.ReadAllBytes(file);
