@@ -649,7 +649,15 @@ namespace CompactPumpe
             {
                 Application.DoEvents();
             }
-            WriteQueue.Add(new WriteValue(CommandSet.ServiceLimit, Convert.ToInt32(Service_txtServiceCounter.Text), true));
+            try
+            {
+                WriteQueue.Add(new WriteValue(CommandSet.ServiceLimit, Convert.ToInt32(Service_txtServiceCounter.Text), true));
+            }
+            catch
+            {
+                MessageBox.Show(this, warningWrongSerial);
+                return;
+            }
             initialQueueCount = WriteQueue.Count;
             StartWriteQueue();
         }
@@ -661,6 +669,8 @@ namespace CompactPumpe
             ASCIIEncoding encoding = new ASCIIEncoding();
             if (DP.DeviceType.Contains("JB"))
             {
+                // Padded to 20 characters, as the clamping parameter write does.
+                this.Service_txtSerialNumber.Text = this.Service_txtSerialNumber.Text.PadRight(20);
                 this.Service_txtSerialNumber.Text.CopyTo(0, arrTemp, 0, 6);
                 WriteQueue.Add(new WriteValue(CommandSet.DeviceExtName11, encoding.GetBytes(arrTemp), true));
                 this.Service_txtSerialNumber.Text.CopyTo(6, arrTemp, 0, 6);
@@ -900,7 +910,16 @@ namespace CompactPumpe
             WriteQueue.Add(new WriteValue(CommandSet.DeviceOverrunTime, Convert.ToUInt16(Tab3_numDeviceOverrunTime.Value), true));
             if (DP.DeviceExtNumber1 == Form1.INIT_STRING)
             {
-                WriteQueue.Add(new WriteValue(CommandSet.DeviceExtNumber, Convert.ToUInt32(this.txtDeviceExtNumber1.Text), true));
+                try
+                {
+                    WriteQueue.Add(new WriteValue(CommandSet.DeviceExtNumber, Convert.ToUInt32(this.txtDeviceExtNumber1.Text), true));
+                }
+                catch
+                {
+                    WriteQueue.Clear();
+                    MessageBox.Show(this, warningWrongSerial);
+                    return;
+                }
             }
             else
             {

@@ -135,7 +135,7 @@ namespace CompactPumpe
                                         monthCalendar2.AddDateInfo(OpDateList);
                                         
                                         DateTime WriteForm = DateTime.Now.AddMilliseconds(100);
-                                        while (WriteForm < DateTime.Now) System.Windows.Forms.Application.DoEvents();
+                                        while (DateTime.Now < WriteForm) System.Windows.Forms.Application.DoEvents();
 
                                         if (OpDateList[31].Date.ToShortDateString() != "01.01.0001")
                                         {
@@ -231,7 +231,7 @@ namespace CompactPumpe
                             if (getNewestCurve && curve.OperatingCounter != 0)
                             {
                                 DateTime WriteForm = DateTime.Now.AddMilliseconds(100);
-                                while (WriteForm < DateTime.Now) System.Windows.Forms.Application.DoEvents();
+                                while (DateTime.Now < WriteForm) System.Windows.Forms.Application.DoEvents();
 
                                 // The MonthChanged handler is detached while year and month are
                                 // set, so these changes do not run monthCalendar2_MonthChanged.
@@ -276,7 +276,7 @@ namespace CompactPumpe
                                 if (printDialog == null)
                                 {
                                     DateTime WriteForm = DateTime.Now.AddMilliseconds(100);
-                                    while (WriteForm < DateTime.Now) System.Windows.Forms.Application.DoEvents();
+                                    while (DateTime.Now < WriteForm) System.Windows.Forms.Application.DoEvents();
 
                                     // set active month to month with last pressing
                                     if (monthCalendar2.ActiveMonth.Year != LastDay.Year ||
@@ -297,6 +297,7 @@ namespace CompactPumpe
 
                                         if (OpDateList[31].Date.ToShortDateString() != "01.01.0001")
                                         {
+                                            monthCalendar2.MonthChanged -= new Pabo.Calendar.MonthChangedEventHandler(this.monthCalendar2_MonthChanged);
                                             monthCalendar2.MonthChanged += new Pabo.Calendar.MonthChangedEventHandler(this.monthCalendar2_MonthChanged);
                                             monthCalendar2.SelectDate(OpDateList[31].Date);
                                         }
@@ -307,7 +308,7 @@ namespace CompactPumpe
                                     OpDateList[31].Date = new DateTime(LastDay.Year, LastDay.Month, LastDay.Day);
 
                                     DateTime UpdateForm = DateTime.Now.AddMilliseconds(100);
-                                    while (UpdateForm < DateTime.Now) System.Windows.Forms.Application.DoEvents();
+                                    while (DateTime.Now < UpdateForm) System.Windows.Forms.Application.DoEvents();
 
                                     printDialog.BoldedDates = OperatingDates.ToArray();
                                 }
@@ -537,7 +538,11 @@ namespace CompactPumpe
                             if (FORCE_DATA)
                             {
                                 this.DES_CLAMPING_FORCE = Convert.ToInt32(packet.data);
-                                numPressure_Service.Value = numPressure.Value = Convert.ToDecimal(packet.data);
+                                if (Convert.ToDecimal(packet.data) <= numPressure.Maximum &&
+                                            Convert.ToDecimal(packet.data) >= numPressure.Minimum)
+                                {
+                                    numPressure.Value = Convert.ToDecimal(packet.data);
+                                }
 
                                 if (Convert.ToDecimal(packet.data) < numPressure_Service.Maximum &&
                                             Convert.ToDecimal(packet.data) >= numPressure_Service.Minimum)
@@ -549,7 +554,11 @@ namespace CompactPumpe
                             }
                             else
                             {
-                                numPressure_Service.Value = numPressure.Value = Convert.ToDecimal(packet.data);
+                                if (Convert.ToDecimal(packet.data) <= numPressure.Maximum &&
+                                            Convert.ToDecimal(packet.data) >= numPressure.Minimum)
+                                {
+                                    numPressure.Value = Convert.ToDecimal(packet.data);
+                                }
 
                                 if (Convert.ToDecimal(packet.data) < numPressure_Service.Maximum &&
                                             Convert.ToDecimal(packet.data) >= numPressure_Service.Minimum)
@@ -1138,8 +1147,8 @@ namespace CompactPumpe
             if (RequestQueue.Count > 0)
             {
                 // WriteForm
-                DateTime WriteForm = DateTime.Now;
-                WriteForm.AddMilliseconds(10);
+                DateTime WriteForm = DateTime.Now.AddMilliseconds(10);
+                while (DateTime.Now < WriteForm) System.Windows.Forms.Application.DoEvents();
 
                 comm.SendFrame(RequestQueue[0], false);
                 if (RequestQueue.Count > 0)
@@ -1152,7 +1161,7 @@ namespace CompactPumpe
                     // WriteForm
                     DateTime WriteForm = DateTime.Now;
                     DateTime NextTime = WriteForm.AddMilliseconds(10);
-                    while (NextTime < DateTime.Now) System.Windows.Forms.Application.DoEvents();
+                    while (DateTime.Now < NextTime) System.Windows.Forms.Application.DoEvents();
                 }
                 comm.SendFrame(WriteQueue[0].set, WriteQueue[0].write, WriteQueue[0].value);
                 if (WriteQueue.Count > 0)

@@ -331,9 +331,9 @@ namespace CompactPumpe
                                     RequestToolData(true);
                                 }
 
-                                // Step 0 stays here while OperatingCounter is 0, even after
-                                // ParameterDone is set.
-                                if (func.CheckBitSetUInt16(DeviceInit, DeviceInit_ParameterDone) && TP.OperatingCounter > 0)
+                                // Step 1 follows once the parameters are read, also with an
+                                // OperatingCounter of 0 (a new tool).
+                                if (func.CheckBitSetUInt16(DeviceInit, DeviceInit_ParameterDone))
                                 {
                                     InitSteps = 1;
                                 }

@@ -95,9 +95,18 @@ namespace CompactPumpe
             // value. Otherwise it is sent as four text chunks.
             if (DP.DeviceExtNumber1 == INIT_STRING)
             {
-                // Convert.ToUInt32 throws FormatException on empty or non-numeric text, which
-                // aborts the write before StartWriteQueue is reached.
-                WriteQueue.Add(new WriteValue(CommandSet.DeviceExtNumber, Convert.ToUInt32(txtDeviceExtNumber1.Text), true));
+                // Empty or non-numeric text sends nothing of this write: the items queued so far
+                // are dropped and the warning is shown.
+                try
+                {
+                    WriteQueue.Add(new WriteValue(CommandSet.DeviceExtNumber, Convert.ToUInt32(txtDeviceExtNumber1.Text), true));
+                }
+                catch
+                {
+                    WriteQueue.Clear();
+                    MessageBox.Show(this, warningWrongSerial);
+                    return;
+                }
             }
             else
             {

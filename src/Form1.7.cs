@@ -115,6 +115,7 @@ namespace CompactPumpe
                 lstPressungen.Refresh();
                 if (OperatingDates.Count == 0)
                 {
+                    monthCalendar2.MonthChanged -= monthCalendar2_MonthChanged;
                     monthCalendar2.MonthChanged += monthCalendar2_MonthChanged;
                 }
                 monthCalendar2.DaySelected += monthCalendar2_DaySelected;
@@ -235,8 +236,17 @@ namespace CompactPumpe
 
 		private void button8_Click(object sender, EventArgs e)
 		{
-		    // Convert.ToInt32 throws a FormatException for empty or non-numeric text.
-		    comm.SendFrame(CommandSet.OperatingCounter, true, Convert.ToInt32(Service_txtServiceCounter.Text));
+		    int counter = 0;
+		    try
+		    {
+		        counter = Convert.ToInt32(Service_txtServiceCounter.Text);
+		    }
+		    catch
+		    {
+		        MessageBox.Show(this, warningWrongSerial);
+		        return;
+		    }
+		    comm.SendFrame(CommandSet.OperatingCounter, true, counter);
 		    lstPressungen.Items.Clear();
 		}
 

@@ -55,7 +55,7 @@ namespace CompactPumpe
             {
                 //XmlDocument-Instanz erstellen
                 XmlDocument doc = new XmlDocument();
-                doc.Load(xmlOpenDialog.FileName); //lädt XML-Dokument
+                doc.Load(txtParameterFile.Text); //lädt XML-Dokument
 
                 #region Check parameter
                 //Geöffnete XML-Datei auf Controls testen
@@ -344,9 +344,18 @@ namespace CompactPumpe
 
         private void btnDelPressingCycles_Click(object sender, EventArgs e)
         {
-            // Sends whatever count is entered, not only zero, and a non-numeric entry throws. The
-            // local history is cleared only when the entered count is 0.
-            int res = Convert.ToInt32(Service_txtOperatingCounter.Text);
+            // Sends whatever count is entered, not only zero; a non-numeric entry only shows the
+            // warning. The local history is cleared only when the entered count is 0.
+            int res = 0;
+            try
+            {
+                res = Convert.ToInt32(Service_txtOperatingCounter.Text);
+            }
+            catch
+            {
+                MessageBox.Show(this, warningWrongSerial);
+                return;
+            }
             comm.SendFrame(CommandSet.OperatingCounter, true, res);
 
             // delete history in application

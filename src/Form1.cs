@@ -388,14 +388,14 @@ namespace CompactPumpe
             if (File.Exists(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Logo.png")))
             {
                 Stream reader = File.OpenRead(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Logo.png"));
-                pictureBox1.Image = Image.FromStream(reader);
+                pictureBox1.Image = new Bitmap(Image.FromStream(reader));
                 reader.Close();
                 reader.Dispose();
             }
             if (File.Exists(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DeviceImage.png")))
             {
                 Stream reader = File.OpenRead(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DeviceImage.png"));
-                pictureBox2.Image = Image.FromStream(reader);
+                pictureBox2.Image = new Bitmap(Image.FromStream(reader));
                 reader.Close();
                 reader.Dispose();
             }
@@ -406,7 +406,7 @@ namespace CompactPumpe
             // Grows the window when the tool info panel's bottom edge lies below the client area
             // minus a 20 px margin. Example: panel at Y 500 with height 200 gives a new height of
             // 760.
-            if (this.Location.Y + this.ClientSize.Height - 20 < pnlToolInfo.Location.Y + pnlToolInfo.Height)
+            if (this.ClientSize.Height - 20 < pnlToolInfo.Location.Y + pnlToolInfo.Height)
             {
                 this.Size = new Size(width, pnlToolInfo.Location.Y + pnlToolInfo.Height + 60);
                 this.Refresh();

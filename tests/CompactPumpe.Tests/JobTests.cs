@@ -41,6 +41,12 @@ namespace CompactPumpe.Tests
                 Assert.False(app.Get<StyleButton>("btnParameter").Visible);
                 Assert.False(app.Get<StyleButton>("btnService").Visible);
                 Assert.False(app.Get<Pabo.Calendar.MonthCalendar>("monthCalendar2").Enabled);
+
+                // a new tool, no pressing yet, connects and polls its readings
+                app.Port.Pump.Get<Dictionary<CommandSet, long>>("reg")[CommandSet.OperatingCounter] = 0;
+                app.Port.Plug();
+                App.WaitFor(() => app.Get<TextBox>("Service_txtMotorVoltage").Text != "");
+                Assert.Equal("0", app.Get<TextBox>("txtOperatingCounter").Text);
             }
         }
 
@@ -87,8 +93,12 @@ namespace CompactPumpe.Tests
             using (App app = new App())
             {
                 Pabo.Calendar.MonthCalendar cal = app.Get<Pabo.Calendar.MonthCalendar>("monthCalendar2");
+                Func<int> monthHandlers = () => cal.Get<Pabo.Calendar.MonthChangedEventHandler>("MonthChanged").GetInvocationList().Length;
+                cal.SelectDate(DateTime.Today.AddDays(-1));     // no day known yet
+                Assert.Equal(1, monthHandlers());
                 app.Call("monthCalendar2_FooterClick", cal, new Pabo.Calendar.ClickEventArgs());
                 App.WaitFor(() => app.Get<List<DateTime>>("OperatingDates").Count > 0 && app.Idle);
+                Assert.Equal(1, monthHandlers());
                 DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 List<DateTime> days = Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month))
                     .Select(d => first.AddDays(d)).Where(d => CountersOf(app, d).Count > 0).ToList();
@@ -194,10 +204,22 @@ namespace CompactPumpe.Tests
                 Assert.Equal(800, app.Register(CommandSet.HoldTime));
                 Assert.Equal(-5m, app.Get<NumericUpDown>("numTemperatureLimitMin").Value);
 
+                // a desired value below the box's minimum does not stop the reading
                 app.Port.Pump.Get<Dictionary<CommandSet, long>>("reg")[CommandSet.WarningVoltage] = 158;
+                app.Port.Pump.Get<Dictionary<CommandSet, long>>("reg")[CommandSet.DesiredPressure] = 10;
                 app.Call("btnReadVal_Click", null, EventArgs.Empty);
                 App.WaitFor(() => app.Idle);
                 Assert.Equal(15.8m, app.Get<NumericUpDown>("numWarningVoltage").Value);
+
+                // a device number that is no number: warned, nothing written
+                Form1.DP.DeviceExtNumber1 = Form1.INIT_STRING;
+                app.Get<TextBox>("txtDeviceExtNumber1").Text = "";
+                app.Get<NumericUpDown>("numWarningVoltage").Value = 17.4m;
+                string warning = null;
+                app.Answer(f => { warning = App.MessageText(f); f.DialogResult = DialogResult.OK; return true; });
+                Save(app);
+                Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
+                Assert.Equal(158, app.Register(CommandSet.WarningVoltage));
             }
         }
 
@@ -215,6 +237,24 @@ namespace CompactPumpe.Tests
                 app.Call("btnSetSerialNumber_Click", null, EventArgs.Empty);
                 Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
                 Assert.Equal(210345, app.Register(CommandSet.SerialNumber));
+                foreach (string button in new[] { "btnSetServiceCounter_Click", "button8_Click", "btnDelPressingCycles_Click" })
+                {
+                    warning = null;
+                    app.Get<TextBox>("Service_txtServiceCounter").Text = app.Get<TextBox>("Service_txtOperatingCounter").Text = "";
+                    app.Answer(f => { warning = App.MessageText(f); f.DialogResult = DialogResult.OK; return true; });
+                    app.Call(button, null, EventArgs.Empty);
+                    Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
+                }
+
+                // a JB tool takes the serial as a text of 20 characters, a shorter one padded
+                Form1.DP.DeviceType = "JB10        ";
+                app.Get<TextBox>("Service_txtSerialNumber").Text = "JB-4711";
+                app.Call("btnSetSerialNumber_Click", null, EventArgs.Empty);
+                App.WaitFor(() => app.Idle);
+                App.Wait(300);
+                Dictionary<CommandSet, byte[]> text = app.Port.Pump.Get<Dictionary<CommandSet, byte[]>>("text");
+                Assert.Equal("JB-4711             ", string.Concat(new[] { CommandSet.DeviceExtName11, CommandSet.DeviceExtName12, CommandSet.DeviceExtName13, CommandSet.DeviceExtName14 }.Select(c => Encoding.ASCII.GetString(text[c]))));
+                Form1.DP.DeviceType = "STILO 300   ";
 
                 app.Get<TextBox>("Service_txtSerialNumber").Text = "123456";
                 app.Call("btnSetSerialNumber_Click", null, EventArgs.Empty);
