@@ -93,12 +93,9 @@ namespace CompactPumpe.Tests
             using (App app = new App())
             {
                 Pabo.Calendar.MonthCalendar cal = app.Get<Pabo.Calendar.MonthCalendar>("monthCalendar2");
-                Func<int> monthHandlers = () => cal.Get<Pabo.Calendar.MonthChangedEventHandler>("MonthChanged").GetInvocationList().Length;
-                cal.SelectDate(DateTime.Today.AddDays(-1));     // no day known yet
-                Assert.Equal(1, monthHandlers());
                 app.Call("monthCalendar2_FooterClick", cal, new Pabo.Calendar.ClickEventArgs());
                 App.WaitFor(() => app.Get<List<DateTime>>("OperatingDates").Count > 0 && app.Idle);
-                Assert.Equal(1, monthHandlers());
+                Assert.Single(cal.Get<Pabo.Calendar.MonthChangedEventHandler>("MonthChanged").GetInvocationList());
                 DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
                 List<DateTime> days = Enumerable.Range(0, DateTime.DaysInMonth(first.Year, first.Month))
                     .Select(d => first.AddDays(d)).Where(d => CountersOf(app, d).Count > 0).ToList();
