@@ -31,7 +31,7 @@ namespace CompactPumpe
             double area = ((diameter / 1000 * diameter / 1000) * Math.PI) / 4;     // positive surface of chamber
             double p;
 
-            double t = ((force + corr) * cf);
+            double t = ((force * cf) + corr);
             p = t / (area * 100000);
 
             return ((int)Math.Round(p));

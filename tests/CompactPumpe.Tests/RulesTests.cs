@@ -29,10 +29,10 @@ namespace CompactPumpe.Tests
             Assert.Equal(force, new Calculations(null).CalculateForceData(pressure, cf, diameter, corr));
         }
 
-        // Umkehrung in ganzen bar: p = (F + Offset) * cf / (A * 10^5).
+        // Umkehrung in ganzen bar: p = (F * cf + Offset) / (A * 10^5).
         [Theory]
         [InlineData(17106, 1.0, 22.0, 0, 450)]      // zurück zu 450 bar
-        [InlineData(700, 2.0, 100.0, 85, 2)]        // (700 + 85) * 2, nicht 700 + 85 * 2
+        [InlineData(978, 2.0, 100.0, 400, 3)]       // die Kraft zu 30 Zehntel bar: 978 * 2 + 400, nicht (978 + 400) * 2 (4)
         public void CalculatePressureData_InvertsTheForce(int force, double cf, double diameter, int corr, int pressure)
         {
             Assert.Equal(pressure, new Calculations(null).CalculatePressureData(force, cf, diameter, corr));
