@@ -66,8 +66,11 @@ namespace CompactPumpe
 				txtCurvePressure.Text = System.Convert.ToString(100);
 				if (msg.DesiredPressure > 0) {
 					// Integer division truncates: MaxPressure 541 at desired 500 shows 108. With
-					// DesiredPressure 0 the text keeps its previous value.
+					// DesiredPressure 0 the text shows 100, as the chart's maximum falls back to.
 					txtCurveMaxPressure.Text = System.Convert.ToString((msg.MaxPressure * 100) / msg.DesiredPressure);
+				}
+				else {
+					txtCurveMaxPressure.Text = System.Convert.ToString(100);
 				}
 			}
 			else {
@@ -115,8 +118,8 @@ namespace CompactPumpe
 			if (FORCE_DATA) {
 				// Get max. Druck
 				for (i = msg.Data.Length - 1; i > 0; i -= 1) {
-					if (msg.Data[i] > curveMax) {
-						curveMax = (int) calc.CalculateForceData(msg.Data[i] * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
+					if (calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE) > curveMax) {
+						curveMax = (int) calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
 						curveMaxPos = i;
 					}
 					if ((msg.Data[i] == 0) && (msg.Data[i - 1] > 0)) 
@@ -210,7 +213,7 @@ namespace CompactPumpe
 				// high 5 gives 450 to 525.
 				desiredValueLow = ((decimal) msg.DesiredPressure) - new decimal(msg.DesiredPressure) * numDeriveLow.Value / new decimal(100);
 				desiredValueHigh = ((decimal) msg.DesiredPressure) + new decimal(msg.DesiredPressure) * numDeriveHigh.Value / new decimal(100);
-				axisMaxScale = curveMax > System.Convert.ToDouble(desiredValueHigh) ? curveMax + 5 : System.Convert.ToDouble((decimal) (desiredValueHigh + (decimal) 5));
+				axisMaxScale = curveMax * 2 > System.Convert.ToDouble(desiredValueHigh) ? curveMax * 2 + 5 : System.Convert.ToDouble((decimal) (desiredValueHigh + (decimal) 5));
 				desiredForceLow = System.Convert.ToDouble(desiredValueLow);
 			}
 			if (FORCE_DATA) {
@@ -223,7 +226,7 @@ namespace CompactPumpe
 						if (msg.MaxPressure <= msg.Data[i] * 2.2 * 10) {
 							list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 							curveCounter += 0.05;
-							list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
+							list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 							curveEndforce = msg.MaxPressure;
 						}
 						else {
@@ -244,7 +247,7 @@ namespace CompactPumpe
 						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure, System.Convert.ToDouble(msg.CorrFactor == 0 ? (double) CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / (double) CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 					}
 					else {
-						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
+						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 					}
 					curveCounter += 0.05;
 				}

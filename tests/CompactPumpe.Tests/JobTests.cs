@@ -25,6 +25,13 @@ namespace CompactPumpe.Tests
             return app.Get<ListBox>("lstPressungen").Items.Cast<object>().Select(Convert.ToUInt32).ToList();
         }
 
+        // The Y values of the shown curve.
+        static double[] Shown(App app)
+        {
+            ZedGraph.IPointList points = app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.CurveList[0].Points;
+            return Enumerable.Range(0, points.Count).Select(k => points[k].Y).ToArray();
+        }
+
         static void Save(App app)
         {
             app.Call("btnSaveVal_Click", null, EventArgs.Empty);
@@ -102,6 +109,16 @@ namespace CompactPumpe.Tests
                 Assert.Equal(record.MaxPressure.ToString(), app.Get<TextBox>("txtCurveMaxPressure").Text);
                 Assert.Equal("[bar]", app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.YAxis.Title.Text);
 
+                // A peak above the band stays in view; a percent curve with target 0 shows 100 as its maximum.
+                ZedGraph.Scale y = app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.YAxis.Scale;
+                record.DesiredPressure = 300;
+                app.Call("ShowCurve", record);
+                Assert.True(y.Max >= Shown(app).Max());
+                record.CorrFactor |= 0x80000000;
+                record.DesiredPressure = 0;
+                app.Call("ShowCurve", record);
+                Assert.Equal("100", app.Get<TextBox>("txtCurveMaxPressure").Text);
+
                 // A force device shows the same record in N.
                 Dictionary<CommandSet, byte[]> text = app.Port.Pump.Get<Dictionary<CommandSet, byte[]>>("text");
                 text[CommandSet.DeviceType1] = Encoding.ASCII.GetBytes("CP10  ");
@@ -115,6 +132,15 @@ namespace CompactPumpe.Tests
                 int force = new Calculations(app.Form).CalculateForceData(record.MaxPressure * 10, 1, 22.0, 0);
                 Assert.Equal(force.ToString(), app.Get<TextBox>("txtCurveMaxPressure").Text);
                 Assert.Equal("[N]", app.Get<ZedGraph.ZedGraphControl>("zedGraphControl1").GraphPane.YAxis.Title.Text);
+
+                // No correction factor (1.0) and a maximum above 500 (taken as stored): the peak sample in view, the
+                // maximum plotted after it and held at that force.
+                record.CorrFactor = 0;
+                record.MaxPressure = 510;
+                app.Call("ShowCurve", record);
+                Assert.True(y.Max >= Shown(app).Max());
+                int held = new Calculations(app.Form).CalculateForceData(510, 1, 22.0, 0);
+                Assert.Equal(record.HoldTime / 50 + 2, Shown(app).Count(v => v == held));
             }
         }
 
