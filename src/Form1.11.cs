@@ -84,6 +84,7 @@ namespace CompactPumpe
 
 						maxp = 0;
 						maxi = 0;
+						final = 0;
 
 						//Statusbit prüfen, welcher Kurventyp anliegt
 						if ((actualCurve.CorrFactor & 0x80000000) > 0)
@@ -103,8 +104,8 @@ namespace CompactPumpe
 						{
 							temp = Convert.ToString(actualCurve.DesiredPressure);
 
-							// Warning bit 12 decides whether MaxPressure is passed as is or
-							// multiplied by 10. For example, 35 becomes 350.
+							// Warning bit 12 decides whether MaxPressure is passed as is or, up
+							// to 500, multiplied by 10. For example, 35 becomes 350.
 							if ((actualCurve.Warnings & 0b0001000000000000) > 0)
 							{
 								// A CorrFactor of 0 is treated as CORR_FACTOR_MULTIPLIER, which
@@ -115,7 +116,7 @@ namespace CompactPumpe
 							}
 							else
 							{
-								maxsave = Convert.ToString(calc.CalculateForceData(Convert.ToInt32(actualCurve.MaxPressure) * 10, Convert.ToDouble(actualCurve.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : actualCurve.CorrFactor) / CORR_FACTOR_MULTIPLIER, Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE));
+								maxsave = Convert.ToString(calc.CalculateForceData(actualCurve.MaxPressure > 500 ? actualCurve.MaxPressure : Convert.ToInt32(actualCurve.MaxPressure) * 10, Convert.ToDouble(actualCurve.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : actualCurve.CorrFactor) / CORR_FACTOR_MULTIPLIER, Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE));
 							}
 						}
 						else if (CurrentProcessDataCurve)
@@ -124,9 +125,13 @@ namespace CompactPumpe
 							if(actualCurve.DesiredPressure > 0)
 							{
 								// The result is a percentage of the target, e.g. 180 against 200
-								// gives 90. It is skipped when the target is 0 to avoid dividing
-								// by it.
+								// gives 90. A target of 0 gives 100 instead of dividing by it, as
+								// on screen.
 								maxsave = Convert.ToString((actualCurve.MaxPressure * 100) / actualCurve.DesiredPressure);
+							}
+							else
+							{
+								maxsave = Convert.ToString(100);
 							}
 							
 						}
@@ -272,7 +277,7 @@ namespace CompactPumpe
 								//Höchsten Wert aus aktueller Kurve holen
 								if (actualCurve.Data[i] > maxp)
 								{
-									maxp = calc.CalculateForceData(actualCurve.Data[i] * 10, Convert.ToDouble(actualCurve.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : actualCurve.CorrFactor) / CORR_FACTOR_MULTIPLIER, Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
+									maxp = actualCurve.Data[i];
 									maxi = i;
 								}
 
@@ -393,7 +398,7 @@ namespace CompactPumpe
 								else
 								{
 									row.Add(time.ToString("F"));
-									row.Add(calc.CalculateForceData(actualCurve.MaxPressure * 10, Convert.ToDouble(actualCurve.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : actualCurve.CorrFactor) / CORR_FACTOR_MULTIPLIER, Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE).ToString("F"));
+									row.Add(calc.CalculateForceData(actualCurve.MaxPressure > 500 ? actualCurve.MaxPressure : actualCurve.MaxPressure * 10, Convert.ToDouble(actualCurve.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : actualCurve.CorrFactor) / CORR_FACTOR_MULTIPLIER, Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE).ToString("F"));
 									writer.WriteRow(row);
 									row.Clear();
 								}

@@ -82,10 +82,7 @@ namespace CompactPumpe.Tests
                     app.Get<ToolStripMenuItem>("toolStripExportCSV").PerformClick();
 
                     string file = Path.Combine(dir, app.Get<TextBox>("txtSerial").Text + " " + chosen[0].ToString("000000") + "-" + chosen[2].ToString("000000") + ".csv");
-                    List<CsvRow> rows = new List<CsvRow>();
-                    using (CsvFileReader reader = new CsvFileReader(file))
-                        for (CsvRow row = new CsvRow(); reader.ReadRow(row); row = new CsvRow())
-                            rows.Add(row);
+                    List<CsvRow> rows = Rows(file);
                     Func<string, IEnumerable<string>> values = name => rows.Where(r => r[0] == name).Select(r => r[1]);
                     Assert.Equal(chosen.Select(c => c.ToString("000000")), values("Cycle:"));
                     Assert.Equal(chosen.Select(c => app.Record(c).DesiredPressure.ToString()), values("Target-value:"));
@@ -101,6 +98,23 @@ namespace CompactPumpe.Tests
                     app.Get<ToolStripMenuItem>("toolStripExportCSV").PerformClick();
                     Assert.Contains("already exists", Assert.Single(texts));
                     Assert.Equal(before, File.ReadAllBytes(file));
+
+                    // In N the stored maximum follows the peak sample; a percent curve with target 0 has 100 %; a curve
+                    // without a drop to 0 comes out as when exported alone.
+                    DataCurve curve = app.Record(chosen[0]), percent = app.Record(chosen[1]), full = app.Record(chosen[2]);
+                    curve.MaxPressure = (ushort)(curve.Data.Max() * 2 + 1);
+                    Form1.FORCE_DATA = true;
+                    List<double> y = Export(app, dir, curve).SkipWhile(r => r[0] != "x-time[s]").Skip(1).TakeWhile(r => r[0] != "***").Select(r => double.Parse(r[1])).ToList();
+                    Form1.FORCE_DATA = false;
+                    int at = y.IndexOf(new Calculations(app.Form).CalculateForceData(curve.MaxPressure * 10, 1, 22.0, 0));
+                    Assert.Equal(y.Take(at).Max(), y[at - 1]);
+                    percent.CorrFactor |= 0x80000000;
+                    percent.DesiredPressure = 0;
+                    full.Data = Enumerable.Repeat((byte)100, full.Data.Length).ToArray();
+                    rows = Export(app, dir, percent, curve, full);
+                    Assert.Equal("100", values("Max-value:").First());
+                    Func<List<CsvRow>, IEnumerable<string>> last = r => r.Skip(r.FindLastIndex(c => c[0] == "Cycle:")).Select(c => string.Join(";", c));
+                    Assert.Equal(last(Export(app, dir, full)), last(rows));
                 }
                 finally
                 {
@@ -334,6 +348,26 @@ namespace CompactPumpe.Tests
                 preview.Close();
                 return true;
             };
+        }
+
+        // CSV_DataExport of the given curves into a new folder in dir: the file's rows.
+        static List<CsvRow> Export(App app, string dir, params DataCurve[] curves)
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(dir, Path.GetRandomFileName())).FullName;
+            app.Form.Set("repCurves", curves.ToList());
+            app.Form.Set("repCurveIds", curves.Select(c => (int)c.OperatingCounter).ToList());
+            app.Answer(f => Choose(f, folder));
+            app.Call("CSV_DataExport");
+            return Rows(Directory.GetFiles(folder).Single());
+        }
+
+        static List<CsvRow> Rows(string file)
+        {
+            List<CsvRow> rows = new List<CsvRow>();
+            using (CsvFileReader reader = new CsvFileReader(file))
+                for (CsvRow row = new CsvRow(); reader.ReadRow(row); row = new CsvRow())
+                    rows.Add(row);
+            return rows;
         }
 
         static DateTime Day(DataCurve curve) => new DateTime(2000 + curve.Date[0], curve.Date[1], curve.Date[2]);
