@@ -156,18 +156,18 @@ namespace CompactPumpe
                 // Ausgabe Max Druck
                 if (FORCE_DATA)
                 {
-                    // Bit 0x1000 of Warnings decides whether MaxPressure goes in as stored or
-                    // times 10. The chart's hold phase uses the same rule.
+                    // Bit 0x1000 of Warnings decides whether MaxPressure goes in as stored or,
+                    // up to 500, times 10. The chart's hold phase uses the same rule.
                     if ((repCurve.Warnings & 0x1000) > 0)
-                        g.DrawString(calc.CalculateForceData((repCurve.MaxPressure), Convert.ToDouble(repCurve.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE).ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
+                        g.DrawString(calc.CalculateForceData((repCurve.MaxPressure), Convert.ToDouble(repCurve.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : repCurve.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE).ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
                     else
-                        g.DrawString(calc.CalculateForceData((repCurve.MaxPressure * 10), Convert.ToDouble(repCurve.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, SPRING_FORCE).ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
+                        g.DrawString(calc.CalculateForceData((repCurve.MaxPressure > 500 ? repCurve.MaxPressure : repCurve.MaxPressure * 10), Convert.ToDouble(repCurve.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : repCurve.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, SPRING_FORCE).ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
                 else if (CurrentProcessDataCurve)
                 {
                     s2 = g.MeasureString(CurveData_Current_lblMaxPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
                     g.DrawString(CurveData_Current_lblMaxPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), s2));
-                    g.DrawString(Convert.ToString(repCurve.MaxPressure * 100 / repCurve.DesiredPressure), LineFont2, Brushes.Black, pos[3], yLinePos);
+                    g.DrawString(Convert.ToString(repCurve.DesiredPressure > 0 ? repCurve.MaxPressure * 100 / repCurve.DesiredPressure : 100), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
                 else
                 {
@@ -299,9 +299,9 @@ namespace CompactPumpe
                 {
                     // The test is strictly greater, so among equal peaks the highest index, met
                     // first, is kept. Data that is never above 0 leaves maxIndex at 0.
-                    if (calc.CalculateForceData((msg.Data[i] * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE) > maxPressure)
+                    if (calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE) > maxPressure)
                     {
-                        maxPressure = calc.CalculateForceData((msg.Data[i] * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE);
+                        maxPressure = calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE);
                         maxIndex = i;
                     }
                     // Scanning backwards, each match overwrites endingPoint, so it ends as the
@@ -381,17 +381,17 @@ namespace CompactPumpe
                             // At the peak sample, the recorded MaxPressure replaces the doubled
                             // sample when it is larger, so a peak between two samples still shows.
                             if (msg.MaxPressure > msg.Data[maxIndex] * 2)
-                                PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                                PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                             else
-                                PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[maxIndex] * 2), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                                PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[maxIndex] * 2), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                         }
                         else if (msg.MaxPressure > msg.Data[maxIndex] * 2)
-                            PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                            PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                         else
-                            PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[maxIndex] * 2 * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                            PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[maxIndex] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                     }
                     else
-                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                     time += 50.0;
                 }
 
@@ -400,9 +400,9 @@ namespace CompactPumpe
                 for (i = 0; i <= msg.HoldTime / 50; i++)
                 {
                     if ((msg.Warnings & 0x1000) > 0)
-                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                     else
-                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure * 10), Convert.ToDouble(msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
+                        PressureList.Add(new PointPair(time, calc.CalculateForceData((msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE)));
                     time += 50.0;
                 }
                 // This closing point just after the last one drops the line back to zero.
@@ -410,6 +410,13 @@ namespace CompactPumpe
             }
             else if (Form1.CurrentProcessDataCurve == true)
             {
+                // The band lies around 100 %, from the two percent controls as on screen.
+                decimal MinForce = 100 - this.numDeriveLow.Value;
+                decimal MaxForce = 100 + this.numDeriveHigh.Value;
+
+                maxAxis = (maxPressure > Convert.ToDouble(MaxForce)) ? (maxPressure + 5) : Convert.ToDouble(MaxForce + 2);
+                minAxis = Convert.ToDouble(MinForce - 2);
+
                 for (i = 0; i <= endingPoint; i++)
                 {
                     // With no set value no point is added, but time still advances, so the line
@@ -433,12 +440,12 @@ namespace CompactPumpe
             else
             {
                 // The band comes from the two percent controls. DesiredPressure 200 with low 10
-                // and high 5 gives 180..210. A peak of 215 gives maxAxis 220, otherwise 212, and
-                // minAxis is 178.
+                // and high 5 gives 180..210. A doubled peak of 215 gives maxAxis 220, otherwise
+                // 212, and minAxis is 178.
                 decimal MinForce = msg.DesiredPressure - msg.DesiredPressure * this.numDeriveLow.Value / 100;
                 decimal MaxForce = msg.DesiredPressure + msg.DesiredPressure * this.numDeriveHigh.Value / 100;
 
-                maxAxis = (maxPressure > Convert.ToDouble(MaxForce)) ? (maxPressure + 5) : Convert.ToDouble(MaxForce + 2);
+                maxAxis = (maxPressure * 2 > Convert.ToDouble(MaxForce)) ? (maxPressure * 2 + 5) : Convert.ToDouble(MaxForce + 2);
                 minAxis = Convert.ToDouble(MinForce - 2);
 
                 for (i = 0; i <= endingPoint; i++)

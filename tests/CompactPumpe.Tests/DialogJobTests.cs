@@ -65,6 +65,19 @@ namespace CompactPumpe.Tests
                 Assert.Single(pages);
                 // OK only while a pressing is ticked: none before the first day's, then those of the other day count
                 Assert.Equal(new[] { false, true }, okEnabled);
+
+                // Printed in percent: the curve in view, and with a target of 0 (100 %) as well.
+                DataCurve percent = fetched[0];
+                Form1.CurrentProcessDataCurve = true;
+                using (Bitmap chart = (Bitmap)app.Call("GetCurveImage", percent, 300, 90, 96))
+                    Assert.Contains(Enumerable.Range(0, 300 * 90).Select(k => chart.GetPixel(k % 300, k / 300)), c => c.B > 200 && c.R < 100 && c.G < 100);
+                percent.DesiredPressure = 0;
+                app.Form.Set("repCurves", new List<DataCurve> { percent });
+                app.Form.Set("repCurveIds", new List<int> { (int)percent.OperatingCounter });
+                using (Bitmap page = new Bitmap(827, 1169))
+                using (Graphics g = Graphics.FromImage(page))
+                    app.Call("printRep_PrintPage", null, new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), null));
+                Form1.CurrentProcessDataCurve = false;
             }
         }
 
