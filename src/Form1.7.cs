@@ -592,7 +592,7 @@ namespace CompactPumpe
 		#region Start Print
 		/// <summary>
 		/// Builds a report or CSV file from curves chosen in Form2. When the device is offline it
-		/// returns after creating the dialog, without showing it.
+		/// returns after creating the dialog, without showing it, and drops it again.
 		/// </summary>
 		private void lblReport_Click(object sender, EventArgs e)
 		{
@@ -602,7 +602,11 @@ namespace CompactPumpe
             printDialog.init();
 
             if (!deviceOnline)
+            {
+                printDialog.Dispose();
+                printDialog = null;
                 return;
+            }
 
             if( sender is ToolStripMenuItem )
             {
@@ -724,6 +728,7 @@ namespace CompactPumpe
             // Reset on every exit path that reaches here, so the next click prints unless CSV is
             // chosen again.
             CSV_Export = false;
+            printDialog.Dispose();
             printDialog = null;
         }
 

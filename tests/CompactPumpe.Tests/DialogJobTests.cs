@@ -78,6 +78,14 @@ namespace CompactPumpe.Tests
                 using (Graphics g = Graphics.FromImage(page))
                     app.Call("printRep_PrintPage", null, new PrintPageEventArgs(g, new Rectangle(100, 100, 627, 969), new Rectangle(0, 0, 827, 1169), null));
                 Form1.CurrentProcessDataCurve = false;
+
+                // Asked for offline, the report leaves nothing behind: plugged in again, the pump's curve is shown.
+                app.Port.Unplug();
+                App.WaitFor(() => !app.Get<bool>("deviceOnline"));
+                app.Get<ToolStripMenuItem>("reportToolStripMenuItem").PerformClick();
+                app.Get<TextBox>("txtCurveDate").Text = "";
+                app.Port.Plug();
+                App.WaitFor(() => app.Get<TextBox>("txtCurveDate").Text != "" && app.Idle, 60000);
             }
         }
 
