@@ -455,6 +455,9 @@ namespace CompactPumpe
 			tsss.Visible=true;
         	ts.Items.Insert(0,tsss);
         	pdia.ShowDialog();
+        	pdia.Dispose();
+        	pd.Dispose();
+        	dia.Dispose();
         }
         private void Print_Click(  object sender, EventArgs e)
         {
@@ -559,6 +562,9 @@ namespace CompactPumpe
             gp.DrawString(txtComment.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, 8 * valuelineheight)));
             gp.DrawString(lblComment.Text, valuefont, Brushes.Black, new PointF(e.MarginBounds.X, starty));
             e.HasMorePages = false;
+            ffont.Dispose();
+            labelfont.Dispose();
+            valuefont.Dispose();
          }
         /// <summary>
         /// Pauses about 200 ms while pumping messages before jumping to the current month.

@@ -61,7 +61,7 @@ namespace CompactPumpe
             Font PageNumberFont = new Font("Arial", 9, FontStyle.Bold);
             SizeF PageNumberSize = g.MeasureString(pages.ToString(), PageNumberFont);
 
-            HeaderHeight = g.MeasureString(ProtocolName, HeaderFont);
+            HeaderHeight = g.MeasureString(ProcessData, HeaderFont);
 
             g.FillRectangle(Brushes.LightGray, e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, (float)HeaderHeight.Height);
             g.DrawString(ProcessData, HeaderFont, Brushes.Black, e.MarginBounds.X, e.MarginBounds.Y);
@@ -112,6 +112,7 @@ namespace CompactPumpe
                 // Plot einer Druckkurve
                 Bitmap mCurveBitmap = GetCurveImage(repCurve, Convert.ToInt32((e.MarginBounds.X + e.MarginBounds.Width) - pos[4] + (pos[4] - pos[3]) / 2), 90, Convert.ToInt32(g.DpiX));
                 g.DrawImage(mCurveBitmap, new Point(pos[4] - (pos[4] - pos[3]) / 2 - 5, yLinePos));
+                mCurveBitmap.Dispose();
 
                 yLinePos += repCurveHeight + 5;
 
@@ -243,6 +244,8 @@ namespace CompactPumpe
                         yLinePos += 10;
                     }
                 }
+                LineFont.Dispose();
+                LineFont2.Dispose();
             }
 
             // Seitenumbruch 

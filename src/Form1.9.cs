@@ -623,6 +623,9 @@ namespace CompactPumpe
             lulu.Items.Insert(0, but);
             but.Click += new EventHandler(Print_Click);
             pdia.ShowDialog(this);
+            pdia.Dispose();
+            doc.Dispose();
+            dia.Dispose();
             repCurves.Clear();
             repCurveIds.Clear();
         }
