@@ -119,6 +119,20 @@ namespace CompactPumpe.Tests
         }
 
         /// <summary>
+        /// Notes the text of the next message box in texts and presses its first button (OK, Yes).
+        /// </summary>
+        public static Func<Form, bool> Message(List<string> texts)
+        {
+            return f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm") return false;
+                texts.Add(MessageText(f));
+                f.Get<Button[]>("buttons")[0].PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>
         /// The text of a message box (Mono draws it, so it is no control).
         /// </summary>
         public static string MessageText(Form box)

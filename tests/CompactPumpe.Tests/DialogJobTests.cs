@@ -114,7 +114,7 @@ namespace CompactPumpe.Tests
                     List<string> texts = new List<string>();
                     app.Answer(ChoosePressings(new List<long>()));
                     app.Answer(f => Choose(f, dir));
-                    app.Answer(Message(texts));
+                    app.Answer(App.Message(texts));
                     App.Wait(1100);     // a rewritten file would differ in its export time
                     app.Get<ToolStripMenuItem>("toolStripExportCSV").PerformClick();
                     Assert.Contains("already exists", Assert.Single(texts));
@@ -298,24 +298,12 @@ namespace CompactPumpe.Tests
             return true;
         }
 
-        // Notes the text of the next message box and presses its first button (OK, Yes).
-        static Func<Form, bool> Message(List<string> texts)
-        {
-            return f =>
-            {
-                if (f.GetType().Name != "MessageBoxForm") return false;
-                texts.Add(App.MessageText(f));
-                f.Get<Button[]>("buttons")[0].PerformClick();
-                return true;
-            };
-        }
-
         // Parameter tab, "load file": the file, then a message box answered; its text.
         static List<string> Transfer(App app, string file)
         {
             List<string> texts = new List<string>();
             app.Answer(f => Choose(f, file));
-            app.Answer(Message(texts));
+            app.Answer(App.Message(texts));
             app.Get<Button>("btnReadValFile").PerformClick();
             App.WaitFor(() => app.Idle);
             return texts;
@@ -327,7 +315,7 @@ namespace CompactPumpe.Tests
             List<string> texts = new List<string>();
             app.Answer(f => Choose(f, file));
             if (done == null)
-                app.Answer(Message(texts));
+                app.Answer(App.Message(texts));
             app.Get<Button>("btnFWUpdate").PerformClick();
             App.WaitFor(done ?? (() => texts.Count > 0));
             return texts.FirstOrDefault();

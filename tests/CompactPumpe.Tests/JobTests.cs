@@ -238,10 +238,10 @@ namespace CompactPumpe.Tests
                 Form1.DP.DeviceExtNumber1 = Form1.INIT_STRING;
                 app.Get<TextBox>("txtDeviceExtNumber1").Text = "";
                 app.Get<NumericUpDown>("numWarningVoltage").Value = 17.4m;
-                string warning = null;
-                app.Answer(f => { warning = App.MessageText(f); f.DialogResult = DialogResult.OK; return true; });
+                List<string> texts = new List<string>();
+                app.Answer(App.Message(texts));
                 Save(app);
-                Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
+                Assert.Equal(app.Get<string>("warningWrongSerial"), Assert.Single(texts));
                 Assert.Equal(158, app.Register(CommandSet.WarningVoltage));
             }
         }
@@ -255,18 +255,18 @@ namespace CompactPumpe.Tests
                 App.WaitFor(() => app.Idle);
 
                 app.Get<TextBox>("Service_txtSerialNumber").Text = "12a";
-                string warning = null;
-                app.Answer(f => { warning = App.MessageText(f); f.DialogResult = DialogResult.OK; return true; });
+                List<string> texts = new List<string>();
+                app.Answer(App.Message(texts));
                 app.Call("btnSetSerialNumber_Click", null, EventArgs.Empty);
-                Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
+                Assert.Equal(app.Get<string>("warningWrongSerial"), Assert.Single(texts));
                 Assert.Equal(210345, app.Register(CommandSet.SerialNumber));
                 foreach (string button in new[] { "btnSetServiceCounter_Click", "button8_Click", "btnDelPressingCycles_Click" })
                 {
-                    warning = null;
+                    texts.Clear();
                     app.Get<TextBox>("Service_txtServiceCounter").Text = app.Get<TextBox>("Service_txtOperatingCounter").Text = "";
-                    app.Answer(f => { warning = App.MessageText(f); f.DialogResult = DialogResult.OK; return true; });
+                    app.Answer(App.Message(texts));
                     app.Call(button, null, EventArgs.Empty);
-                    Assert.Equal(app.Get<string>("warningWrongSerial"), warning);
+                    Assert.Equal(app.Get<string>("warningWrongSerial"), Assert.Single(texts));
                 }
 
                 // a JB tool takes the serial as a text of 20 characters, a shorter one padded
