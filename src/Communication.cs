@@ -57,7 +57,7 @@ namespace CompactPumpe
 
 		public void SendFrame(CommandSet command, bool write, byte[] data)
 		{
-			byte[] lenght = BitConverter.GetBytes((UInt16)data.Length);
+			byte[] length = BitConverter.GetBytes((UInt16)data.Length);
 			byte[] bytes = new byte[port.SpecifiedDevice.OutputReportLength];
 
             //abfrage um die Inbetriebnahme bei Wechselbetrieb und Differenzdruckregelung zu unterbinden
@@ -81,7 +81,7 @@ namespace CompactPumpe
 			// byte 5. A payload over the report length minus 5 makes CopyTo throw.
 			bytes [1] = (byte)command;
 			bytes [2] = (byte)(write ? 1 : 0);
-			lenght.CopyTo(bytes, 3);
+			length.CopyTo(bytes, 3);
 			data.CopyTo(bytes, 5);
 
 			Console.WriteLine ("OUT=>: " + DateTime.Now.TimeOfDay.ToString () + "  " + command.ToString () + " -> " +
@@ -94,13 +94,13 @@ namespace CompactPumpe
 		{
 			CommandSet command = (CommandSet)data[1];
 			CommandMode mode = (CommandMode)data[2];
-			UInt16 lenght = BitConverter.ToUInt16(data, 3);
+			UInt16 length = BitConverter.ToUInt16(data, 3);
 			byte[] _data = new byte[port.SpecifiedDevice.InputReportLength];
 			// Only six payload bytes are kept whatever the length says; the rest of the buffer
 			// stays zero.
 			Array.Copy(data, 5, _data, 0, 6);
 
-			long obj = 0;			
+			long value = 0;			
 
 			#region Switch Command
 			// All four commands end in the signed branch, so FF-FF with length 2 reads as -1, not
@@ -114,25 +114,25 @@ namespace CompactPumpe
 				case CommandSet.TemperatureLimitMax:
 					goto case CommandSet.TemperatureLimitMin;
 				case CommandSet.TemperatureLimitMin:
-					#region Switch Lenght
+					#region Switch Length
 					// One-byte values are unsigned in both branches; lengths other than 1, 2 or 4
 					// leave the value 0.
-					if (lenght == 1) obj = data [5];
-					if (lenght == 2) obj = BitConverter.ToInt16 (data, 5);
-					if (lenght == 4) obj = BitConverter.ToInt32 (data, 5);
+					if (length == 1) value = data [5];
+					if (length == 2) value = BitConverter.ToInt16 (data, 5);
+					if (length == 4) value = BitConverter.ToInt32 (data, 5);
 					#endregion
 					break;
 				default:
-					#region Switch Lenght
-					if (lenght == 1) obj = data [5];
-					if (lenght == 2) obj = BitConverter.ToUInt16 (data, 5);
-					if (lenght == 4) obj = BitConverter.ToUInt32 (data, 5);
+					#region Switch Length
+					if (length == 1) value = data [5];
+					if (length == 2) value = BitConverter.ToUInt16 (data, 5);
+					if (length == 4) value = BitConverter.ToUInt32 (data, 5);
 					#endregion
 					break;
 			}
 			#endregion
 
-			return new Packet(command, mode, obj, _data, lenght);
+			return new Packet(command, mode, value, _data, length);
 		}
 
 		public void ErrorFrame(CommandSet command)

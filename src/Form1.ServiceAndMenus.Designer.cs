@@ -986,9 +986,6 @@ private void InitializeComponentPart3()
     this.ToolInf_txtDeviceExtNumber1.Location = new System.Drawing.Point(146, 98);
 }
 
-/// <summary>
-/// This is the local initialization block of the form. 
-/// </summary>
 private void InitializeComponentPart4()
 {
     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));

@@ -210,9 +210,7 @@ namespace CompactPumpe
 
             // Width is read before any resize below, so the later height fit and the status label
             // width use the client width from the designer.
-            Size size = this.ClientSize;
-            int width = size.Width;
-            int height = size.Height;
+            int width = this.ClientSize.Width;
             DP.DeviceExtName = "";
             DP.DeviceExtName1 = INIT_STRING;
             DP.DeviceExtNumber1 = INIT_STRING;
@@ -412,7 +410,7 @@ namespace CompactPumpe
                 this.Refresh();
                 this.Invalidate();
             }
-            this.txtIndicator.Image = (Image)Resources.point_rt;
+            this.txtIndicator.Image = Resources.point_rt;
             this.txtIndicator.Visible = true;
             // Status label fills the client width less the progress bar and a 40 px gap.
             this.lblStatus.Width = width - this.progressBar.Width - 40;
