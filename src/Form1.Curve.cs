@@ -103,7 +103,7 @@ namespace CompactPumpe
 			// HardwareErrors, 4 as SystemErrors.
 			switch (msg.Errors >> 13) {
 				case 0x1:
-					errorText = GetErrors((SystemErrors) 0, (AkkuErrors) (msg.Errors & 0x1FFF), (HardwareErrors) 0);
+					errorText = GetErrors(0, (AkkuErrors) (msg.Errors & 0x1FFF), 0);
 					break;
 				case 0x2:
 					errorText = GetErrors(0, 0, (HardwareErrors) (msg.Errors & 0x1FFF));
@@ -119,7 +119,7 @@ namespace CompactPumpe
 				// Get max. Druck
 				for (i = msg.Data.Length - 1; i > 0; i -= 1) {
 					if (calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE) > curveMax) {
-						curveMax = (int) calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
+						curveMax = calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
 						curveMaxPos = i;
 					}
 					if ((msg.Data[i] == 0) && (msg.Data[i - 1] > 0)) 
@@ -197,15 +197,15 @@ namespace CompactPumpe
 				desiredValueHigh = ((decimal) (msg.DesiredPressure + System.Convert.ToUInt32(DP.ForceDeviation)));
 				// The Y axis reaches whichever is higher, the peak or the upper band limit, plus
 				// 100 N.
-				axisMaxScale = curveMax > System.Convert.ToDouble(desiredValueHigh) ? curveMax + 100 : System.Convert.ToDouble((decimal) (desiredValueHigh + (decimal) 100));
+				axisMaxScale = curveMax > System.Convert.ToDouble(desiredValueHigh) ? curveMax + 100 : System.Convert.ToDouble(desiredValueHigh + 100);
 				desiredForceLow = System.Convert.ToDouble(desiredValueLow);
 			}
 			else if (CurrentProcessDataCurve) {
 				// In percent mode the desired value is 100, so the spin box values are used
 				// directly as percentage points.
-				desiredValueLow = ((decimal) 100) - numDeriveLow.Value;
-				desiredValueHigh = ((decimal) 100) + numDeriveHigh.Value;
-				axisMaxScale = curveMax > System.Convert.ToDouble(desiredValueHigh) ? curveMax + 5 : System.Convert.ToDouble((decimal) (desiredValueHigh + (decimal) 5));
+				desiredValueLow = 100 - numDeriveLow.Value;
+				desiredValueHigh = 100 + numDeriveHigh.Value;
+				axisMaxScale = curveMax > System.Convert.ToDouble(desiredValueHigh) ? curveMax + 5 : System.Convert.ToDouble(desiredValueHigh + 5);
 				desiredForceLow = System.Convert.ToDouble(desiredValueLow);
 			}
 			else {
@@ -213,7 +213,7 @@ namespace CompactPumpe
 				// high 5 gives 450 to 525.
 				desiredValueLow = ((decimal) msg.DesiredPressure) - new decimal(msg.DesiredPressure) * numDeriveLow.Value / new decimal(100);
 				desiredValueHigh = ((decimal) msg.DesiredPressure) + new decimal(msg.DesiredPressure) * numDeriveHigh.Value / new decimal(100);
-				axisMaxScale = curveMax * 2 > System.Convert.ToDouble(desiredValueHigh) ? curveMax * 2 + 5 : System.Convert.ToDouble((decimal) (desiredValueHigh + (decimal) 5));
+				axisMaxScale = curveMax * 2 > System.Convert.ToDouble(desiredValueHigh) ? curveMax * 2 + 5 : System.Convert.ToDouble(desiredValueHigh + 5);
 				desiredForceLow = System.Convert.ToDouble(desiredValueLow);
 			}
 			if (FORCE_DATA) {
@@ -239,12 +239,12 @@ namespace CompactPumpe
 					curveCounter += 0.05;
 				}
 				if (curveEndforce == 0) {
-					list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / (double) CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
+					list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 				}
 				//Ende der Halte
 				for (i = 0; i <= msg.HoldTime / 50; i += 1) {
 					if ((msg.Warnings & 0x1000) > 0) {
-						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure, System.Convert.ToDouble(msg.CorrFactor == 0 ? (double) CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / (double) CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
+						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
 					}
 					else {
 						list.Add(new PointPair(curveCounter, calc.CalculateForceData(msg.MaxPressure > 500 ? msg.MaxPressure : msg.MaxPressure * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10.0, SPRING_FORCE)));
@@ -480,7 +480,7 @@ namespace CompactPumpe
 			RequestQueue.Add(CommandSet.ServoOverrunTime);
 			// Counts every queued entry, including the repeated ConfigFlags and DeviceExtNumber
 			// requests and anything left from an earlier request.
-			initialQueueCount = (int) RequestQueue.Count;
+			initialQueueCount = RequestQueue.Count;
 			StartRequestQueue();
 		}
 		void RequestServiceData()
@@ -489,7 +489,7 @@ namespace CompactPumpe
 			RequestQueue.Add(CommandSet.ServiceStartDay);
 			RequestQueue.Add(CommandSet.ServiceStartMonth);
 			RequestQueue.Add(CommandSet.ServiceStartYear);
-			initialQueueCount = (int) RequestQueue.Count;
+			initialQueueCount = RequestQueue.Count;
 			StartRequestQueue();
 		}
 		void RequestParameterData()
@@ -542,7 +542,7 @@ namespace CompactPumpe
 			RequestQueue.Add(CommandSet.SL_HOLD_VALUE);
 			RequestQueue.Add(CommandSet.ServoOverrunTimeMax);
 			RequestQueue.Add(CommandSet.ServoOverrunTime);
-			initialQueueCount = (int) RequestQueue.Count;
+			initialQueueCount = RequestQueue.Count;
 			StartRequestQueue();
 		}
 	}
