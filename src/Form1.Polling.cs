@@ -37,9 +37,9 @@ namespace CompactPumpe
             {
                 // Uses the Minutes component of the elapsed span. TabEnable(0) is called on every
                 // tick while that component is 10 or more.
-                if (((TimeSpan)(DateTime.Now - ParameterEnableTime)).Minutes >= 10)
+                if ((DateTime.Now - ParameterEnableTime).Minutes >= 10)
                 {
-                    TabEnable((ushort)0);
+                    TabEnable(0);
                 }
             }
 
@@ -220,7 +220,7 @@ namespace CompactPumpe
                 // A new batch needs at least 20 elapsed windows, DataPolling on and the
                 // transfer-complete flag set. pollingInterval2 restarts only when a batch was
                 // queued.
-                if (pollingInterval2 >= 20 && DataPolling && (Form1.TP.CommFlags & (uint)TransferCompleteFlag) > 0)
+                if (pollingInterval2 >= 20 && DataPolling && (Form1.TP.CommFlags & TransferCompleteFlag) > 0)
                 {
                     // Steps run 0, 1, 2 and then back to 0 three times. On the fourth pass step 2
                     // goes on to step 3, which returns to 0. MaxPressure and MotorCurrent are in
@@ -429,7 +429,7 @@ namespace CompactPumpe
             // 1234 on x86 gives D2 04 00 00 00 00.
             byte[] requestValue = new byte[6];
             byte[] operatingCounter = BitConverter.GetBytes(opCounter);
-            byte[] operatingTimeStamp = BitConverter.GetBytes((int)0);
+            byte[] operatingTimeStamp = BitConverter.GetBytes(0);
             
             Array.Copy(operatingCounter, 0, requestValue, 0, 4);
             Array.Copy(operatingTimeStamp, 0, requestValue, 4, 2);
