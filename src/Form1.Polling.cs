@@ -429,10 +429,10 @@ namespace CompactPumpe
             // 1234 on x86 gives D2 04 00 00 00 00.
             byte[] requestValue = new byte[6];
             byte[] operatingCounter = BitConverter.GetBytes(opCounter);
-            byte[] operatingTimeStamp = BitConverter.GetBytes(0);
+            byte[] chunkIndex = BitConverter.GetBytes(0);
             
             Array.Copy(operatingCounter, 0, requestValue, 0, 4);
-            Array.Copy(operatingTimeStamp, 0, requestValue, 4, 2);
+            Array.Copy(chunkIndex, 0, requestValue, 4, 2);
 
             comm.SendFrame(CommandSet.OperatingCurve, false, requestValue);
         }
@@ -563,10 +563,10 @@ namespace CompactPumpe
         {
             String errorMessage = "";
 
-            Array systemErrors = Enum.GetValues(typeof(SystemErrors));
+            Array errorValues = Enum.GetValues(typeof(SystemErrors));
             // Unboxing to int requires an int-backed enum. A member matches if any of its bits is
             // set, so a zero member never matches. Set bits without a case below add nothing.
-            foreach (int error in systemErrors)
+            foreach (int error in errorValues)
             {
                 if((error & (int)systemErr) > 0)
                 {
@@ -584,8 +584,8 @@ namespace CompactPumpe
 
                 }
             }
-            systemErrors = Enum.GetValues(typeof(AkkuErrors));
-            foreach (int error in systemErrors)
+            errorValues = Enum.GetValues(typeof(AkkuErrors));
+            foreach (int error in errorValues)
             {
                 if ((error & (int)akkuErr) > 0)
                 {
@@ -603,8 +603,8 @@ namespace CompactPumpe
 
                 }
             }
-            systemErrors = Enum.GetValues(typeof(HardwareErrors));
-            foreach (int error in systemErrors)
+            errorValues = Enum.GetValues(typeof(HardwareErrors));
+            foreach (int error in errorValues)
             {
                 if ((error & (int)hardwErr) > 0)
                 {
@@ -653,8 +653,8 @@ namespace CompactPumpe
         {
             string errorMessage = "";
 
-            Array systemErrors = Enum.GetValues(typeof(SystemErrors));
-            foreach (int error in systemErrors)
+            Array errorValues = Enum.GetValues(typeof(SystemErrors));
+            foreach (int error in errorValues)
             {
                 if ((error & (int)systemErr) > 0)
                 {
@@ -672,8 +672,8 @@ namespace CompactPumpe
 
                 }
             }
-            systemErrors = Enum.GetValues(typeof(AkkuErrors));
-            foreach (int error in systemErrors)
+            errorValues = Enum.GetValues(typeof(AkkuErrors));
+            foreach (int error in errorValues)
             {
                 if ((error & (int)akkuErr) > 0)
                 {
@@ -691,8 +691,8 @@ namespace CompactPumpe
 
                 }
             }
-            systemErrors = Enum.GetValues(typeof(HardwareErrors));
-            foreach (int error in systemErrors)
+            errorValues = Enum.GetValues(typeof(HardwareErrors));
+            foreach (int error in errorValues)
             {
                 if ((error & (int)hardwErr) > 0)
                 {
