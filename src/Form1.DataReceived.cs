@@ -24,12 +24,12 @@ namespace CompactPumpe
             // on the UI thread.
             if (this.InvokeRequired)
             {
-                OnDataRecieved Paket = new OnDataRecieved(usbHid_OnDataRecieved);
+                OnDataRecieved handler = new OnDataRecieved(usbHid_OnDataRecieved);
                 object[] arr = new object[2];
                 arr[0] = sender;
                 arr[1] = args;
 
-                this.BeginInvoke(Paket, arr);
+                this.BeginInvoke(handler, arr);
 
                 return;
             }
