@@ -853,8 +853,7 @@ namespace CompactPumpe
                             if (DeviceExtNumberTxt1 != null && DeviceExtNumberTxt2 != null && DeviceExtNumberTxt3 != null && DeviceExtNumberTxt4 != null)
                             {
                                 txtDeviceExtNumber1.Text = (DeviceExtNumberTxt1 + DeviceExtNumberTxt2 + DeviceExtNumberTxt3 + DeviceExtNumberTxt4).Trim(' ', '<', '>', '?', '"', ':', '|', '*', '[', ']', '^');
-                                string txtNumber = txtDeviceExtNumber1.Text;
-                                ToolInf_txtDeviceExtNumber1.Text = PRM_txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text = txtNumber.TrimEnd(' ');
+                                ToolInf_txtDeviceExtNumber1.Text = PRM_txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text.TrimEnd(' ');
                                 DP.DeviceExtNumber1 = this.txtDeviceExtNumber1.Text;
                             }
                             break;
@@ -1159,8 +1158,7 @@ namespace CompactPumpe
                 if (this.WriteQueue[0].set == CommandSet.OperatingCurveDay)
                 {
                     // WriteForm
-                    DateTime WriteForm = DateTime.Now;
-                    DateTime NextTime = WriteForm.AddMilliseconds(10);
+                    DateTime NextTime = DateTime.Now.AddMilliseconds(10);
                     while (DateTime.Now < NextTime) System.Windows.Forms.Application.DoEvents();
                 }
                 comm.SendFrame(WriteQueue[0].set, WriteQueue[0].write, WriteQueue[0].value);
