@@ -24,12 +24,12 @@ namespace CompactPumpe
             // on the UI thread.
             if (this.InvokeRequired)
             {
-                OnDataRecieved Paket = new OnDataRecieved(usbHid_OnDataRecieved);
+                OnDataRecieved handler = new OnDataRecieved(usbHid_OnDataRecieved);
                 object[] arr = new object[2];
                 arr[0] = sender;
                 arr[1] = args;
 
-                this.BeginInvoke(Paket, arr);
+                this.BeginInvoke(handler, arr);
 
                 return;
             }
@@ -853,8 +853,7 @@ namespace CompactPumpe
                             if (DeviceExtNumberTxt1 != null && DeviceExtNumberTxt2 != null && DeviceExtNumberTxt3 != null && DeviceExtNumberTxt4 != null)
                             {
                                 txtDeviceExtNumber1.Text = (DeviceExtNumberTxt1 + DeviceExtNumberTxt2 + DeviceExtNumberTxt3 + DeviceExtNumberTxt4).Trim(' ', '<', '>', '?', '"', ':', '|', '*', '[', ']', '^');
-                                string txtNumber = txtDeviceExtNumber1.Text;
-                                ToolInf_txtDeviceExtNumber1.Text = PRM_txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text = txtNumber.TrimEnd(' ');
+                                ToolInf_txtDeviceExtNumber1.Text = PRM_txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text = txtDeviceExtNumber1.Text.TrimEnd(' ');
                                 DP.DeviceExtNumber1 = this.txtDeviceExtNumber1.Text;
                             }
                             break;
@@ -1159,8 +1158,7 @@ namespace CompactPumpe
                 if (this.WriteQueue[0].set == CommandSet.OperatingCurveDay)
                 {
                     // WriteForm
-                    DateTime WriteForm = DateTime.Now;
-                    DateTime NextTime = WriteForm.AddMilliseconds(10);
+                    DateTime NextTime = DateTime.Now.AddMilliseconds(10);
                     while (DateTime.Now < NextTime) System.Windows.Forms.Application.DoEvents();
                 }
                 comm.SendFrame(WriteQueue[0].set, WriteQueue[0].write, WriteQueue[0].value);
