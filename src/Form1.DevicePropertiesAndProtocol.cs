@@ -247,14 +247,12 @@ namespace CompactPumpe
             // The year is sent as its offset from 2000 in one byte, so Convert.ToByte throws
             // OverflowException for years before 2000 or after 2255. This send is outside the try,
             // unlike the time below.
-            byte[] temp_0003 = new byte[]{System.Convert.ToByte(DateTime.Now.Year-2000),System.Convert.ToByte(DateTime.Now.Month),System.Convert.ToByte(DateTime.Now.Day)};
-            comm.SendFrame(CommandSet.Date, true, temp_0003);
+            comm.SendFrame(CommandSet.Date, true, new byte[]{System.Convert.ToByte(DateTime.Now.Year-2000),System.Convert.ToByte(DateTime.Now.Month),System.Convert.ToByte(DateTime.Now.Day)});
             // +++ Änderung wegen fehlerhafter Zeit nach Blitzvorgang +++
             {
 				// Waits about 100 ms between the date frame and the time frame while still pumping
 				// messages, so the form stays responsive and other events can run during the wait.
-				DateTime temp_0005 = DateTime.Now;
-				DateTime time = temp_0005.AddMilliseconds(100);
+				DateTime time = DateTime.Now.AddMilliseconds(100);
 				while(time>DateTime.Now){Application.DoEvents();}
 				try
 				{
@@ -571,9 +569,8 @@ namespace CompactPumpe
         /// </summary>
         private void monthCalendar2_FooterClick(  object sender, ClickEventArgs e)
         {
-            DateTime time = DateTime.Now;
-                DateTime time2 = time.AddMilliseconds (200.0);
-                while (time2 > DateTime.Now)
+                DateTime end = DateTime.Now.AddMilliseconds (200.0);
+                while (end > DateTime.Now)
                 {
                     Application.DoEvents ();
                 }
