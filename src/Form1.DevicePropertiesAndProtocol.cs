@@ -496,7 +496,7 @@ namespace CompactPumpe
             // The curve is rendered at the printer's horizontal resolution, 30 narrower than the
             // margin box and a third of its height. The next row starts below the image's actual
             // height, which is read before the bitmap is disposed.
-            Bitmap bmp = zedGraphControl1.GraphPane.GetImage((int) e.MarginBounds.Width - 30, (int) (e.MarginBounds.Height / 3), gp.DpiX);
+            Bitmap bmp = zedGraphControl1.GraphPane.GetImage(e.MarginBounds.Width - 30, e.MarginBounds.Height / 3, gp.DpiX);
             gp.DrawImage(bmp, e.MarginBounds.X + 1, starty);
             starty += bmp.Height + 20;
             bmp.Dispose();
