@@ -320,7 +320,7 @@ namespace CompactPumpe
         /// thread until the UI thread has run it, so status updates appear in order. The else
         /// branches only run if this is called on the UI thread.
         /// </summary>
-        private void DoUpdate(  object update)
+        private void DoUpdate(  object firmwareFile)
         {
             // Passes both flags as false, so the value range alone selects the erase or
             // programming display in UpdateStatus.
@@ -356,7 +356,7 @@ namespace CompactPumpe
             }
             // A status of 0 means success. Any other value is shown to the user appended to the
             // error text.
-            int status = TransmitProgramm(cb, (string)update);
+            int status = TransmitProgramm(cb, (string)firmwareFile);
             if( status == 0)
             {
                 if( this.InvokeRequired)
@@ -427,31 +427,31 @@ namespace CompactPumpe
             { 
             	if(c.Name.Equals("toolStrip1")){ ts = c as System.Windows.Forms.ToolStrip;break;}
             }
-            ToolStripButton tsb = new ToolStripButton();
+            ToolStripButton printButton = new ToolStripButton();
             foreach(ToolStripItem item in ts.Items)
             {
-				if(item.Name.Equals("printToolStripButton")){tsb = item as ToolStripButton;}
+				if(item.Name.Equals("printToolStripButton")){printButton = item as ToolStripButton;}
 			}
-			ToolStripButton tss = new ToolStripButton();
+			ToolStripButton exportButton = new ToolStripButton();
 			foreach(ToolStripItem item in ts.Items)
             {
-				if(item.Name.Equals("exportToolStripButton")){tss = item as ToolStripButton;}
+				if(item.Name.Equals("exportToolStripButton")){exportButton = item as ToolStripButton;}
 			}
 			// The stock print button prints at once. It is replaced by a button with the same
 			// image that opens the printer dialog first, via Print_Click.
-			ts.Items.Remove(tsb);
-			ToolStripButton tsbb = new ToolStripButton();
-			tsbb.ImageIndex = tsb.ImageIndex;
-			tsbb.Visible = true;
-        	ts.Items.Insert(0,tsbb);
-        	tsbb.Click += new EventHandler(Print_Click);
+			ts.Items.Remove(printButton);
+			ToolStripButton newPrintButton = new ToolStripButton();
+			newPrintButton.ImageIndex = printButton.ImageIndex;
+			newPrintButton.Visible = true;
+        	ts.Items.Insert(0,newPrintButton);
+        	newPrintButton.Click += new EventHandler(Print_Click);
 			// The export button is removed, and a blank button is inserted at the front, ahead of
 			// the new print button.
-			ts.Items.Remove(tss);
-			ToolStripButton tsss = new ToolStripButton();
-			tsss.Text=" ";
-			tsss.Visible=true;
-        	ts.Items.Insert(0,tsss);
+			ts.Items.Remove(exportButton);
+			ToolStripButton blankButton = new ToolStripButton();
+			blankButton.Text=" ";
+			blankButton.Visible=true;
+        	ts.Items.Insert(0,blankButton);
         	pdia.ShowDialog();
         	pdia.Dispose();
         	pd.Dispose();
@@ -545,17 +545,17 @@ namespace CompactPumpe
 	            }
 	        }
             starty += valuelineheight + 20;
-            float api = gp.MeasureString(txtCurveError.Text, valuefont, startx - e.MarginBounds.X - 20).Height;
-            gp.DrawString(txtCurveError.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, api)));
+            float textHeight = gp.MeasureString(txtCurveError.Text, valuefont, startx - e.MarginBounds.X - 20).Height;
+            gp.DrawString(txtCurveError.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, textHeight)));
             gp.DrawString(lblError2.Text + " ", valuefont, Brushes.Black, new PointF(e.MarginBounds.X, starty));
             // A wrapped error text pushes the next row down by its measured height. When the
             // measured height is zero, one normal row is used.
-            starty += ((int) api == 0) ? valuelineheight + 20 : (int) api + 20;
-            api = gp.MeasureString(txtCurveWarning.Text, valuefont, startx - e.MarginBounds.X - 20).Height;
-            gp.DrawString(txtCurveWarning.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, api)));
+            starty += ((int) textHeight == 0) ? valuelineheight + 20 : (int) textHeight + 20;
+            textHeight = gp.MeasureString(txtCurveWarning.Text, valuefont, startx - e.MarginBounds.X - 20).Height;
+            gp.DrawString(txtCurveWarning.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, textHeight)));
             gp.DrawString(lblWarning2.Text + " ", valuefont, Brushes.Black, new PointF(e.MarginBounds.X, starty));
             e.HasMorePages = false;
-            starty += ((int) api == 0) ? valuelineheight + 20 : (int) api + 20;
+            starty += ((int) textHeight == 0) ? valuelineheight + 20 : (int) textHeight + 20;
             // The comment is clipped to eight lines in the right column.
             gp.DrawString(txtComment.Text, valuefont, Brushes.Black, new RectangleF(new PointF(startx, starty), new SizeF(startx - e.MarginBounds.X - 20, 8 * valuelineheight)));
             gp.DrawString(lblComment.Text, valuefont, Brushes.Black, new PointF(e.MarginBounds.X, starty));
@@ -589,9 +589,9 @@ namespace CompactPumpe
         {
             // Waits about 20 ms while pumping messages, so pending calendar events are handled
             // before the clicked date is selected.
-            DateTime DoubleClick = System.DateTime.Now.AddMilliseconds(20);
+            DateTime end = System.DateTime.Now.AddMilliseconds(20);
             // empfehlenswerte loop im kopf behalten um event bearbeitungen sauber abarbeiten zu können
-            while (DoubleClick > System.DateTime.Now)
+            while (end > System.DateTime.Now)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
