@@ -14,7 +14,6 @@ namespace CompactPumpe
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-        #region War as Member dieser Klasse
         private void monthCalendar2_MonthChanged(object sender, MonthChangedEventArgs e)
         {
             Console.WriteLine("## Event-Month: {0}.", e.Month.ToString());
@@ -249,8 +248,6 @@ namespace CompactPumpe
 		    comm.SendFrame(CommandSet.OperatingCounter, true, counter);
 		    lstPressungen.Items.Clear();
 		}
-
-		#endregion
 
 		#region Language
 
