@@ -632,10 +632,8 @@ namespace CompactPumpe
                 
                 dia = new PrintDialog();
                 repCurveIds = printDialog.selectedCurves;
-                foreach( int si in printDialog.selectedCurves)
+                foreach( int selectedCurve in printDialog.selectedCurves)
                 {
-                    int selectedCurve = Convert.ToInt32(si);
-
                     byte[] data = new byte[6];
                         // Convert integer start to bytes
                     byte[] startOffset = BitConverter.GetBytes(selectedCurve);
