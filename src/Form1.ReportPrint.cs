@@ -63,7 +63,7 @@ namespace CompactPumpe
 
             HeaderHeight = g.MeasureString(ProcessData, HeaderFont);
 
-            g.FillRectangle(Brushes.LightGray, e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, (float)HeaderHeight.Height);
+            g.FillRectangle(Brushes.LightGray, e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, HeaderHeight.Height);
             g.DrawString(ProcessData, HeaderFont, Brushes.Black, e.MarginBounds.X, e.MarginBounds.Y);
 
             // 10 units of gap below the header band.
@@ -110,7 +110,7 @@ namespace CompactPumpe
                 g.DrawString(new DateTime(repCurve.Date[0] + 2000, repCurve.Date[1], repCurve.Date[2], repCurve.Time[0], repCurve.Time[1], 0).ToString("g"), LineFont, Brushes.Black, pos[1], yLinePos);
 
                 // Plot einer Druckkurve
-                Bitmap mCurveBitmap = GetCurveImage(repCurve, Convert.ToInt32((e.MarginBounds.X + e.MarginBounds.Width) - pos[4] + (pos[4] - pos[3]) / 2), 90, Convert.ToInt32(g.DpiX));
+                Bitmap mCurveBitmap = GetCurveImage(repCurve, (e.MarginBounds.X + e.MarginBounds.Width) - pos[4] + (pos[4] - pos[3]) / 2, 90, Convert.ToInt32(g.DpiX));
                 g.DrawImage(mCurveBitmap, new Point(pos[4] - (pos[4] - pos[3]) / 2 - 5, yLinePos));
                 mCurveBitmap.Dispose();
 
@@ -492,7 +492,7 @@ namespace CompactPumpe
 
             //Für die Max Grenze
 
-            BoxObj box1 = new BoxObj(0, Convert.ToDouble(maxAxis), Math.Round(zedGraphControl.GraphPane.XAxis.Scale.Max, 2) - 1.0 / 1000.0, Convert.ToDouble(maxAxis - minAxis), Color.Yellow, Color.LightGreen);
+            BoxObj box1 = new BoxObj(0, maxAxis, Math.Round(zedGraphControl.GraphPane.XAxis.Scale.Max, 2) - 1.0 / 1000.0, maxAxis - minAxis, Color.Yellow, Color.LightGreen);
             // Set the Location to a specific x and y data value on the XAxis and YAxis
             box1.Location.CoordinateFrame = CoordType.AxisXYScale;
             box1.Location.AlignH = AlignH.Left;
