@@ -50,10 +50,9 @@ namespace CompactPumpe
             DataCurve repCurve;
             int repCurveHeight;
             string total;
-            Bitmap curveImg;
             SizeF totalSize;
 
-            int TotalOperatingHours;
+            int totalSeconds;
 
             string lineStr;
             SizeF lineSize;
@@ -120,10 +119,10 @@ namespace CompactPumpe
                 g.DrawString(lbltotalRunningTime.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[0], yLinePos), totalSize));
 
                 // Gesamtlaufzeit Ausgabe
-                TotalOperatingHours = Convert.ToInt32(repCurve.OperatingHours);
+                totalSeconds = Convert.ToInt32(repCurve.OperatingHours);
                 // OperatingHours is in seconds, shown as H:MM:SS. 3725 gives "0001:02:05", and
                 // hours above 9999 widen the field.
-                total = (TotalOperatingHours / 3600).ToString("D4") + ":" + (TotalOperatingHours % 3600 / 60).ToString("D2") + ":" + (TotalOperatingHours % 60).ToString("D2");
+                total = (totalSeconds / 3600).ToString("D4") + ":" + (totalSeconds % 3600 / 60).ToString("D2") + ":" + (totalSeconds % 60).ToString("D2");
                 g.DrawString(total, LineFont2, Brushes.Black, pos[1], yLinePos);
 
                 // Ausgabe Designdruck (Force / Pressure)
@@ -278,11 +277,11 @@ namespace CompactPumpe
         /// Sendet eine Anfrage an den Briefkasten
         /// </summary>
         /// <param name="commandSet">Anfrage</param>
-        /// <param name="p">Paramter hinzufügen?</param>
-        /// <param name="p_2">Parameter</param>
-        internal void SendFrame(CommandSet commandSet, bool p, byte[] p_2)
+        /// <param name="write">Paramter hinzufügen?</param>
+        /// <param name="data">Parameter</param>
+        internal void SendFrame(CommandSet commandSet, bool write, byte[] data)
         {
-            comm.SendFrame(commandSet, p, p_2);
+            comm.SendFrame(commandSet, write, data);
         }
         #endregion
 
