@@ -14,7 +14,6 @@ namespace CompactPumpe
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-        #region War as Member dieser Klasse
         private void monthCalendar2_MonthChanged(object sender, MonthChangedEventArgs e)
         {
             Console.WriteLine("## Event-Month: {0}.", e.Month.ToString());
@@ -249,8 +248,6 @@ namespace CompactPumpe
 		    comm.SendFrame(CommandSet.OperatingCounter, true, counter);
 		    lstPressungen.Items.Clear();
 		}
-
-		#endregion
 
 		#region Language
 
@@ -635,10 +632,8 @@ namespace CompactPumpe
                 
                 dia = new PrintDialog();
                 repCurveIds = printDialog.selectedCurves;
-                foreach( int si in printDialog.selectedCurves)
+                foreach( int selectedCurve in printDialog.selectedCurves)
                 {
-                    int selectedCurve = Convert.ToInt32(si);
-
                     byte[] data = new byte[6];
                         // Convert integer start to bytes
                     byte[] startOffset = BitConverter.GetBytes(selectedCurve);

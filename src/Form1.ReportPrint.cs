@@ -50,10 +50,9 @@ namespace CompactPumpe
             DataCurve repCurve;
             int repCurveHeight;
             string total;
-            Bitmap curveImg;
             SizeF totalSize;
 
-            int TotalOperatingHours;
+            int totalSeconds;
 
             string lineStr;
             SizeF lineSize;
@@ -63,7 +62,7 @@ namespace CompactPumpe
 
             HeaderHeight = g.MeasureString(ProcessData, HeaderFont);
 
-            g.FillRectangle(Brushes.LightGray, e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, (float)HeaderHeight.Height);
+            g.FillRectangle(Brushes.LightGray, e.MarginBounds.X, e.MarginBounds.Y, e.MarginBounds.Width, HeaderHeight.Height);
             g.DrawString(ProcessData, HeaderFont, Brushes.Black, e.MarginBounds.X, e.MarginBounds.Y);
 
             // 10 units of gap below the header band.
@@ -110,7 +109,7 @@ namespace CompactPumpe
                 g.DrawString(new DateTime(repCurve.Date[0] + 2000, repCurve.Date[1], repCurve.Date[2], repCurve.Time[0], repCurve.Time[1], 0).ToString("g"), LineFont, Brushes.Black, pos[1], yLinePos);
 
                 // Plot einer Druckkurve
-                Bitmap mCurveBitmap = GetCurveImage(repCurve, Convert.ToInt32((e.MarginBounds.X + e.MarginBounds.Width) - pos[4] + (pos[4] - pos[3]) / 2), 90, Convert.ToInt32(g.DpiX));
+                Bitmap mCurveBitmap = GetCurveImage(repCurve, (e.MarginBounds.X + e.MarginBounds.Width) - pos[4] + (pos[4] - pos[3]) / 2, 90, Convert.ToInt32(g.DpiX));
                 g.DrawImage(mCurveBitmap, new Point(pos[4] - (pos[4] - pos[3]) / 2 - 5, yLinePos));
                 mCurveBitmap.Dispose();
 
@@ -120,10 +119,10 @@ namespace CompactPumpe
                 g.DrawString(lbltotalRunningTime.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[0], yLinePos), totalSize));
 
                 // Gesamtlaufzeit Ausgabe
-                TotalOperatingHours = Convert.ToInt32(repCurve.OperatingHours);
+                totalSeconds = Convert.ToInt32(repCurve.OperatingHours);
                 // OperatingHours is in seconds, shown as H:MM:SS. 3725 gives "0001:02:05", and
                 // hours above 9999 widen the field.
-                total = (TotalOperatingHours / 3600).ToString("D4") + ":" + (TotalOperatingHours % 3600 / 60).ToString("D2") + ":" + (TotalOperatingHours % 60).ToString("D2");
+                total = (totalSeconds / 3600).ToString("D4") + ":" + (totalSeconds % 3600 / 60).ToString("D2") + ":" + (totalSeconds % 60).ToString("D2");
                 g.DrawString(total, LineFont2, Brushes.Black, pos[1], yLinePos);
 
                 // Ausgabe Designdruck (Force / Pressure)
@@ -278,11 +277,11 @@ namespace CompactPumpe
         /// Sendet eine Anfrage an den Briefkasten
         /// </summary>
         /// <param name="commandSet">Anfrage</param>
-        /// <param name="p">Paramter hinzufügen?</param>
-        /// <param name="p_2">Parameter</param>
-        internal void SendFrame(CommandSet commandSet, bool p, byte[] p_2)
+        /// <param name="write">Paramter hinzufügen?</param>
+        /// <param name="data">Parameter</param>
+        internal void SendFrame(CommandSet commandSet, bool write, byte[] data)
         {
-            comm.SendFrame(commandSet, p, p_2);
+            comm.SendFrame(commandSet, write, data);
         }
         #endregion
 
@@ -492,7 +491,7 @@ namespace CompactPumpe
 
             //Für die Max Grenze
 
-            BoxObj box1 = new BoxObj(0, Convert.ToDouble(maxAxis), Math.Round(zedGraphControl.GraphPane.XAxis.Scale.Max, 2) - 1.0 / 1000.0, Convert.ToDouble(maxAxis - minAxis), Color.Yellow, Color.LightGreen);
+            BoxObj box1 = new BoxObj(0, maxAxis, Math.Round(zedGraphControl.GraphPane.XAxis.Scale.Max, 2) - 1.0 / 1000.0, maxAxis - minAxis, Color.Yellow, Color.LightGreen);
             // Set the Location to a specific x and y data value on the XAxis and YAxis
             box1.Location.CoordinateFrame = CoordType.AxisXYScale;
             box1.Location.AlignH = AlignH.Left;
