@@ -84,7 +84,6 @@ namespace CompactPumpe
                 }
 
 
-                string NameTemp;
                 foreach (XmlNode node in doc.DocumentElement.ChildNodes)
                 {
                     for (int h = 0; h < 24; h++)
@@ -94,8 +93,7 @@ namespace CompactPumpe
                             // Dots become commas, so "12.5" is stored as "12,5". Later
                             // Convert.ToDecimal calls read this with the current culture, which
                             // must use a comma separator.
-                            string wertTemp = node.Attributes["value"].InnerText.Replace(".", ",");
-                            PrmList[1, h] = wertTemp;
+                            PrmList[1, h] = node.Attributes["value"].InnerText.Replace(".", ",");
                             break;
                         }
                     }
@@ -122,10 +120,9 @@ namespace CompactPumpe
                     System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
                     if (node.Attributes["name"].InnerText == "txtSerial")
                     {
-                        NameTemp = node.Attributes["value"].InnerText;
                         // The serial is only offered when the file's serial differs from the one
                         // shown. If it is the same or the user declines, snWr stays false.
-                        if (NameTemp != Service_txtSerialNumber.Text && System.Windows.Forms.MessageBox.Show(btnSetSerial.Text + "?\n\n" + lblSerialNumber2.Text + node.Attributes["value"].InnerText, lblSerialNumber2.Text + " " + txtSerial.Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                        if (node.Attributes["value"].InnerText != Service_txtSerialNumber.Text && System.Windows.Forms.MessageBox.Show(btnSetSerial.Text + "?\n\n" + lblSerialNumber2.Text + node.Attributes["value"].InnerText, lblSerialNumber2.Text + " " + txtSerial.Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                         {
                             int serialnumber = 0;
                             txtSerial.Text = Service_txtSerialNumber.Text = node.Attributes["value"].InnerText;
@@ -394,15 +391,13 @@ namespace CompactPumpe
             // The three parts go out as separate frames about 100 ms apart. DoEvents keeps the
             // window responsive meanwhile, so other handlers can run between the frames.
             comm.SendFrame(CommandSet.ServiceStartDay, true, (byte)datGuarantee.Value.Day);
-            DateTime cts = System.DateTime.Now;
-            DateTime eta = cts.AddMilliseconds(100);
+            DateTime eta = System.DateTime.Now.AddMilliseconds(100);
             while (System.DateTime.Now < eta)
             {
                 Application.DoEvents();
             }
             comm.SendFrame(CommandSet.ServiceStartMonth, true, (byte)datGuarantee.Value.Month);
-            cts = System.DateTime.Now;
-            eta = cts.AddMilliseconds(100);
+            eta = System.DateTime.Now.AddMilliseconds(100);
             while (System.DateTime.Now < eta)
             {
                 Application.DoEvents();
@@ -648,8 +643,7 @@ namespace CompactPumpe
         private void Form1_SizeChanged(object sender, EventArgs e)
         {
             // A client width of 800 and a progress bar of 200 give a status width of 560.
-            int w = this.ClientSize.Width;
-            this.lblStatus.Width = w - this.progressBar.Width - 40;
+            this.lblStatus.Width = this.ClientSize.Width - this.progressBar.Width - 40;
         }
 
 #region def Of comment
