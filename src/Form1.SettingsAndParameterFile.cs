@@ -608,16 +608,12 @@ namespace CompactPumpe
 
         private int CalcDegFar(int deg)
         {
-            int far;
-            far = (int)(deg * 1.8 + 32);
-            return far;
+            return (int)(deg * 1.8 + 32);
         }
 
         private int CalcFarDeg(int far)
         {
-            int deg;
-            deg = (int)Math.Round((far - 32) / 1.8);
-            return deg;
+            return (int)Math.Round((far - 32) / 1.8);
         }
 
         private void btnSetDateTime_Click(object sender, EventArgs e)
@@ -955,10 +951,9 @@ namespace CompactPumpe
 
         private int GetTime(string t)
         {
-            string strTemp = t;
             string[] arrTemp;
             int iTemp;
-            arrTemp = strTemp.Split(':');
+            arrTemp = t.Split(':');
             iTemp = 0;
             try
             {
