@@ -21,8 +21,7 @@ namespace CompactPumpe
 			string csvFileName = "";
 			string temp = "";
 			string maxsave = "";
-			DialogResult result = folderBrowserDialog1.ShowDialog(this);
-			if (result == DialogResult.OK)
+			if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
 			{
 				// Returning here means no file is created, and it prevents the do-while from
 				// indexing repCurves[0] on an empty list.
