@@ -312,10 +312,10 @@ namespace CompactPumpe
             // These resets are appended after the counter and service date writes above. They must
             // stay after them for the zero to be the last value queued for that command.
             if (chkDelPressingCycles.Checked || chkDelServiceCounter.Checked)
-                WriteQueue.Add(new WriteValue(CommandSet.OperatingCounter, Convert.ToInt32(0), true));
+                WriteQueue.Add(new WriteValue(CommandSet.OperatingCounter, 0, true));
 
             if (chkDelOpHours.Checked)
-                WriteQueue.Add(new WriteValue(CommandSet.OperatingHours, Convert.ToInt32(0), true));
+                WriteQueue.Add(new WriteValue(CommandSet.OperatingHours, 0, true));
 
             if (chkDelGuarantee.Checked)
             {
@@ -724,7 +724,7 @@ namespace CompactPumpe
             else
             {
                 DP.ForceDeviation = Convert.ToUInt16(DP.ServoOverrunTime / 10);
-                WriteQueue.Add(new WriteValue(CommandSet.ForceDeviation, Convert.ToUInt16(DP.ForceDeviation), true));
+                WriteQueue.Add(new WriteValue(CommandSet.ForceDeviation, DP.ForceDeviation, true));
                 DP.ServoOverrunTime = 0;
                 WriteQueue.Add(new WriteValue(CommandSet.ServoOverrunTime, Convert.ToUInt16(0), true));
             }
