@@ -31,8 +31,8 @@ namespace CompactPumpe
             Service_btnReadStoreParameter.Enabled = false;
             Service_btnTransferParam.Enabled = false;
 
-            string bcVx;
-            ushort bcRd = 0;
+            string fileDeviceType;
+            ushort fileBackupValue = 0;
             bool snWr = false;
             uint OpHours = 0, OpCycles = 0, MaintCycles = 0;
             ushort backUpVal = 0xFFFF;
@@ -66,12 +66,12 @@ namespace CompactPumpe
                     // here.
                     if (node.Attributes["name"].InnerText == "PRM_txtDevName")
                     {
-                        bcVx = node.Attributes["value"].InnerText;
+                        fileDeviceType = node.Attributes["value"].InnerText;
                         // Device types are compared padded with trailing spaces to twelve
                         // characters, and the file's PRM_txtDevName must match that padded string
                         // exactly. The box only has OK, so a mismatch always ends the transfer.
                         if (DP.DeviceType == "CP10        " || DP.DeviceType == "CP20        "|| DP.DeviceType == "CC20        ")
-                            if (bcVx != DP.DeviceType)
+                            if (fileDeviceType != DP.DeviceType)
                                 if (MessageBox.Show(node.Attributes["name"].InnerText + "?\n\n" + PRM_txtDevName.Text, PRM_txtDevName.Text, MessageBoxButtons.OK, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.OK)
                                     return;
                     }
@@ -79,7 +79,7 @@ namespace CompactPumpe
                     {
                         // Convert.ToUInt16 throws if BackupValue is not a whole number from 0 to
                         // 65535.
-                        bcRd = System.Convert.ToUInt16(node.Attributes["value"].InnerText);
+                        fileBackupValue = System.Convert.ToUInt16(node.Attributes["value"].InnerText);
                     }
                 }
 
@@ -109,7 +109,7 @@ namespace CompactPumpe
                 }
                 // OK aborts the transfer. Cancel goes on and writes the file although its checksum
                 // does not match.
-                if (backUpVal != bcRd)
+                if (backUpVal != fileBackupValue)
                     if (MessageBox.Show(HintNoValidDeviceParameter, " ", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.OK)
                         return;
                 #endregion
@@ -600,18 +600,18 @@ namespace CompactPumpe
             // Finds the stock print button by its internal names in PrintPreviewDialog and puts a
             // button calling Print_Click in its place. If the tool strip is not found, the new
             // button lands on a detached ToolStrip and the dialog keeps its own print button.
-            ToolStrip lulu = new ToolStrip();
-            lulu.Name = "wrongToolStrip";
+            ToolStrip toolStrip = new ToolStrip();
+            toolStrip.Name = "wrongToolStrip";
             foreach (Control con in pdia.Controls)
             {
                 if (con.Name.Equals("toolStrip1"))
                 {
-                    lulu = con as ToolStrip;
+                    toolStrip = con as ToolStrip;
                     break;
                 }
             }
             ToolStripButton print = new ToolStripButton();
-            foreach (ToolStripItem item in lulu.Items)
+            foreach (ToolStripItem item in toolStrip.Items)
             {
                 if (item.Name.Equals("printToolStripButton"))
                 {
@@ -619,12 +619,12 @@ namespace CompactPumpe
                 }
             }
 
-            lulu.Items.Remove(print);
+            toolStrip.Items.Remove(print);
             
             ToolStripButton but = new ToolStripButton();
             but.ImageIndex = print.ImageIndex;
             but.Visible = true;
-            lulu.Items.Insert(0, but);
+            toolStrip.Items.Insert(0, but);
             but.Click += new EventHandler(Print_Click);
             pdia.ShowDialog(this);
             pdia.Dispose();
