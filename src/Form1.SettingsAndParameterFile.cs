@@ -660,7 +660,7 @@ namespace CompactPumpe
 
         private void btnSetSerialNumber_Click(object sender, EventArgs e)
         {
-            int iSet = 0;
+            int serialNumber = 0;
             char[] arrTemp = new char[6];
             ASCIIEncoding encoding = new ASCIIEncoding();
             if (DP.DeviceType.Contains("JB"))
@@ -683,14 +683,14 @@ namespace CompactPumpe
             {
                 try
                 {
-                    iSet = System.Convert.ToInt32(this.Service_txtSerialNumber.Text);
+                    serialNumber = System.Convert.ToInt32(this.Service_txtSerialNumber.Text);
                 }
                 catch
                 {
                     MessageBox.Show(this, warningWrongSerial);
                     return;
                 }
-                comm.SendFrame(CommandSet.SerialNumber, true, iSet);
+                comm.SendFrame(CommandSet.SerialNumber, true, serialNumber);
             }
         }
 
@@ -728,7 +728,7 @@ namespace CompactPumpe
         private void WriteParameterXML()
         {
             string strTemp;
-            UInt16 strChecksum = 0xffff;
+            UInt16 checksum = 0xffff;
 
             while (this.RequestQueue.Count != 0)
             {
@@ -813,12 +813,12 @@ namespace CompactPumpe
                 //calculate checksum
                 for (int i = 0; i < (PrmList.Length / 2); i++)
                 {
-                    strChecksum += Crc16Ccitt(PrmList[1, i], strChecksum, 0xA001);
-                    strChecksum &= 0xffff;
+                    checksum += Crc16Ccitt(PrmList[1, i], checksum, 0xA001);
+                    checksum &= 0xffff;
                 }
                 xml.WriteStartElement("Parameter");
                 xml.WriteAttributeString("name", "BackupValue");
-                xml.WriteAttributeString("value", strChecksum.ToString());
+                xml.WriteAttributeString("value", checksum.ToString());
                 xml.WriteEndElement();
 
                 xml.WriteStartElement("Parameter");
