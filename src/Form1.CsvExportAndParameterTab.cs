@@ -19,7 +19,7 @@ namespace CompactPumpe
 			folderBrowserDialog1.SelectedPath = "D:\\";
 			string csvName = "";
 			string csvFileName = "";
-			string temp = "";
+			string targetValue = "";
 			string maxsave = "";
 			if (folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
 			{
@@ -101,7 +101,7 @@ namespace CompactPumpe
 
 						if (FORCE_DATA)
 						{
-							temp = Convert.ToString(actualCurve.DesiredPressure);
+							targetValue = Convert.ToString(actualCurve.DesiredPressure);
 
 							// Warning bit 12 decides whether MaxPressure is passed as is or, up
 							// to 500, multiplied by 10. For example, 35 becomes 350.
@@ -120,7 +120,7 @@ namespace CompactPumpe
 						}
 						else if (CurrentProcessDataCurve)
 						{
-							temp = Convert.ToString(100);
+							targetValue = Convert.ToString(100);
 							if(actualCurve.DesiredPressure > 0)
 							{
 								// The result is a percentage of the target, e.g. 180 against 200
@@ -136,7 +136,7 @@ namespace CompactPumpe
 						}
 						else
 						{
-							temp = actualCurve.DesiredPressure.ToString();
+							targetValue = actualCurve.DesiredPressure.ToString();
 							maxsave = actualCurve.MaxPressure.ToString();
 						}
 
@@ -253,7 +253,7 @@ namespace CompactPumpe
 						row.Clear();
 
 						row.Add("Target-value:");
-						row.Add(temp);
+						row.Add(targetValue);
 						writer.WriteRow(row);
 						row.Clear();
 
