@@ -298,13 +298,13 @@ namespace CompactPumpe
 
             if (chkDateTime.Checked)
             {
-                byte[] temp = new byte[3];
+                byte[] date = new byte[3];
 
                 // The year byte holds the year minus 2000, so it fits only up to 2255.
-                temp[0] = Convert.ToByte(DateTime.Now.Year - 2000);
-                temp[1] = Convert.ToByte(DateTime.Now.Month);
-                temp[2] = Convert.ToByte(DateTime.Now.Day);
-                WriteQueue.Add(new WriteValue(CommandSet.Date, temp, true));
+                date[0] = Convert.ToByte(DateTime.Now.Year - 2000);
+                date[1] = Convert.ToByte(DateTime.Now.Month);
+                date[2] = Convert.ToByte(DateTime.Now.Day);
+                WriteQueue.Add(new WriteValue(CommandSet.Date, date, true));
 
                 // Seconds since midnight, so 13:05:30 gives 47130.
                 WriteQueue.Add(new WriteValue(CommandSet.Time, Convert.ToInt32(DateTime.Now.TimeOfDay.TotalSeconds), true));
