@@ -31,8 +31,8 @@ namespace CompactPumpe
             Service_btnReadStoreParameter.Enabled = false;
             Service_btnTransferParam.Enabled = false;
 
-            string bcVx;
-            ushort bcRd = 0;
+            string fileDeviceType;
+            ushort fileBackupValue = 0;
             bool snWr = false;
             uint OpHours = 0, OpCycles = 0, MaintCycles = 0;
             ushort backUpVal = 0xFFFF;
@@ -66,12 +66,12 @@ namespace CompactPumpe
                     // here.
                     if (node.Attributes["name"].InnerText == "PRM_txtDevName")
                     {
-                        bcVx = node.Attributes["value"].InnerText;
+                        fileDeviceType = node.Attributes["value"].InnerText;
                         // Device types are compared padded with trailing spaces to twelve
                         // characters, and the file's PRM_txtDevName must match that padded string
                         // exactly. The box only has OK, so a mismatch always ends the transfer.
                         if (DP.DeviceType == "CP10        " || DP.DeviceType == "CP20        "|| DP.DeviceType == "CC20        ")
-                            if (bcVx != DP.DeviceType)
+                            if (fileDeviceType != DP.DeviceType)
                                 if (MessageBox.Show(node.Attributes["name"].InnerText + "?\n\n" + PRM_txtDevName.Text, PRM_txtDevName.Text, MessageBoxButtons.OK, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.OK)
                                     return;
                     }
@@ -79,12 +79,11 @@ namespace CompactPumpe
                     {
                         // Convert.ToUInt16 throws if BackupValue is not a whole number from 0 to
                         // 65535.
-                        bcRd = System.Convert.ToUInt16(node.Attributes["value"].InnerText);
+                        fileBackupValue = System.Convert.ToUInt16(node.Attributes["value"].InnerText);
                     }
                 }
 
 
-                string NameTemp;
                 foreach (XmlNode node in doc.DocumentElement.ChildNodes)
                 {
                     for (int h = 0; h < 24; h++)
@@ -94,8 +93,7 @@ namespace CompactPumpe
                             // Dots become commas, so "12.5" is stored as "12,5". Later
                             // Convert.ToDecimal calls read this with the current culture, which
                             // must use a comma separator.
-                            string wertTemp = node.Attributes["value"].InnerText.Replace(".", ",");
-                            PrmList[1, h] = wertTemp;
+                            PrmList[1, h] = node.Attributes["value"].InnerText.Replace(".", ",");
                             break;
                         }
                     }
@@ -111,7 +109,7 @@ namespace CompactPumpe
                 }
                 // OK aborts the transfer. Cancel goes on and writes the file although its checksum
                 // does not match.
-                if (backUpVal != bcRd)
+                if (backUpVal != fileBackupValue)
                     if (MessageBox.Show(HintNoValidDeviceParameter, " ", MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.OK)
                         return;
                 #endregion
@@ -122,10 +120,9 @@ namespace CompactPumpe
                     System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
                     if (node.Attributes["name"].InnerText == "txtSerial")
                     {
-                        NameTemp = node.Attributes["value"].InnerText;
                         // The serial is only offered when the file's serial differs from the one
                         // shown. If it is the same or the user declines, snWr stays false.
-                        if (NameTemp != Service_txtSerialNumber.Text && System.Windows.Forms.MessageBox.Show(btnSetSerial.Text + "?\n\n" + lblSerialNumber2.Text + node.Attributes["value"].InnerText, lblSerialNumber2.Text + " " + txtSerial.Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+                        if (node.Attributes["value"].InnerText != Service_txtSerialNumber.Text && System.Windows.Forms.MessageBox.Show(btnSetSerial.Text + "?\n\n" + lblSerialNumber2.Text + node.Attributes["value"].InnerText, lblSerialNumber2.Text + " " + txtSerial.Text, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                         {
                             int serialnumber = 0;
                             txtSerial.Text = Service_txtSerialNumber.Text = node.Attributes["value"].InnerText;
@@ -301,13 +298,13 @@ namespace CompactPumpe
 
             if (chkDateTime.Checked)
             {
-                byte[] temp = new byte[3];
+                byte[] date = new byte[3];
 
                 // The year byte holds the year minus 2000, so it fits only up to 2255.
-                temp[0] = Convert.ToByte(DateTime.Now.Year - 2000);
-                temp[1] = Convert.ToByte(DateTime.Now.Month);
-                temp[2] = Convert.ToByte(DateTime.Now.Day);
-                WriteQueue.Add(new WriteValue(CommandSet.Date, temp, true));
+                date[0] = Convert.ToByte(DateTime.Now.Year - 2000);
+                date[1] = Convert.ToByte(DateTime.Now.Month);
+                date[2] = Convert.ToByte(DateTime.Now.Day);
+                WriteQueue.Add(new WriteValue(CommandSet.Date, date, true));
 
                 // Seconds since midnight, so 13:05:30 gives 47130.
                 WriteQueue.Add(new WriteValue(CommandSet.Time, Convert.ToInt32(DateTime.Now.TimeOfDay.TotalSeconds), true));
@@ -315,10 +312,10 @@ namespace CompactPumpe
             // These resets are appended after the counter and service date writes above. They must
             // stay after them for the zero to be the last value queued for that command.
             if (chkDelPressingCycles.Checked || chkDelServiceCounter.Checked)
-                WriteQueue.Add(new WriteValue(CommandSet.OperatingCounter, Convert.ToInt32(0), true));
+                WriteQueue.Add(new WriteValue(CommandSet.OperatingCounter, 0, true));
 
             if (chkDelOpHours.Checked)
-                WriteQueue.Add(new WriteValue(CommandSet.OperatingHours, Convert.ToInt32(0), true));
+                WriteQueue.Add(new WriteValue(CommandSet.OperatingHours, 0, true));
 
             if (chkDelGuarantee.Checked)
             {
@@ -394,15 +391,13 @@ namespace CompactPumpe
             // The three parts go out as separate frames about 100 ms apart. DoEvents keeps the
             // window responsive meanwhile, so other handlers can run between the frames.
             comm.SendFrame(CommandSet.ServiceStartDay, true, (byte)datGuarantee.Value.Day);
-            DateTime cts = System.DateTime.Now;
-            DateTime eta = cts.AddMilliseconds(100);
+            DateTime eta = System.DateTime.Now.AddMilliseconds(100);
             while (System.DateTime.Now < eta)
             {
                 Application.DoEvents();
             }
             comm.SendFrame(CommandSet.ServiceStartMonth, true, (byte)datGuarantee.Value.Month);
-            cts = System.DateTime.Now;
-            eta = cts.AddMilliseconds(100);
+            eta = System.DateTime.Now.AddMilliseconds(100);
             while (System.DateTime.Now < eta)
             {
                 Application.DoEvents();
@@ -605,18 +600,18 @@ namespace CompactPumpe
             // Finds the stock print button by its internal names in PrintPreviewDialog and puts a
             // button calling Print_Click in its place. If the tool strip is not found, the new
             // button lands on a detached ToolStrip and the dialog keeps its own print button.
-            ToolStrip lulu = new ToolStrip();
-            lulu.Name = "wrongToolStrip";
+            ToolStrip toolStrip = new ToolStrip();
+            toolStrip.Name = "wrongToolStrip";
             foreach (Control con in pdia.Controls)
             {
                 if (con.Name.Equals("toolStrip1"))
                 {
-                    lulu = con as ToolStrip;
+                    toolStrip = con as ToolStrip;
                     break;
                 }
             }
             ToolStripButton print = new ToolStripButton();
-            foreach (ToolStripItem item in lulu.Items)
+            foreach (ToolStripItem item in toolStrip.Items)
             {
                 if (item.Name.Equals("printToolStripButton"))
                 {
@@ -624,12 +619,12 @@ namespace CompactPumpe
                 }
             }
 
-            lulu.Items.Remove(print);
+            toolStrip.Items.Remove(print);
             
             ToolStripButton but = new ToolStripButton();
             but.ImageIndex = print.ImageIndex;
             but.Visible = true;
-            lulu.Items.Insert(0, but);
+            toolStrip.Items.Insert(0, but);
             but.Click += new EventHandler(Print_Click);
             pdia.ShowDialog(this);
             pdia.Dispose();
@@ -648,8 +643,7 @@ namespace CompactPumpe
         private void Form1_SizeChanged(object sender, EventArgs e)
         {
             // A client width of 800 and a progress bar of 200 give a status width of 560.
-            int w = this.ClientSize.Width;
-            this.lblStatus.Width = w - this.progressBar.Width - 40;
+            this.lblStatus.Width = this.ClientSize.Width - this.progressBar.Width - 40;
         }
 
 #region def Of comment
@@ -730,7 +724,7 @@ namespace CompactPumpe
             else
             {
                 DP.ForceDeviation = Convert.ToUInt16(DP.ServoOverrunTime / 10);
-                WriteQueue.Add(new WriteValue(CommandSet.ForceDeviation, Convert.ToUInt16(DP.ForceDeviation), true));
+                WriteQueue.Add(new WriteValue(CommandSet.ForceDeviation, DP.ForceDeviation, true));
                 DP.ServoOverrunTime = 0;
                 WriteQueue.Add(new WriteValue(CommandSet.ServoOverrunTime, Convert.ToUInt16(0), true));
             }

@@ -608,16 +608,12 @@ namespace CompactPumpe
 
         private int CalcDegFar(int deg)
         {
-            int far;
-            far = (int)(deg * 1.8 + 32);
-            return far;
+            return (int)(deg * 1.8 + 32);
         }
 
         private int CalcFarDeg(int far)
         {
-            int deg;
-            deg = (int)Math.Round((far - 32) / 1.8);
-            return deg;
+            return (int)Math.Round((far - 32) / 1.8);
         }
 
         private void btnSetDateTime_Click(object sender, EventArgs e)
@@ -664,7 +660,7 @@ namespace CompactPumpe
 
         private void btnSetSerialNumber_Click(object sender, EventArgs e)
         {
-            int iSet = 0;
+            int serialNumber = 0;
             char[] arrTemp = new char[6];
             ASCIIEncoding encoding = new ASCIIEncoding();
             if (DP.DeviceType.Contains("JB"))
@@ -687,14 +683,14 @@ namespace CompactPumpe
             {
                 try
                 {
-                    iSet = System.Convert.ToInt32(this.Service_txtSerialNumber.Text);
+                    serialNumber = System.Convert.ToInt32(this.Service_txtSerialNumber.Text);
                 }
                 catch
                 {
                     MessageBox.Show(this, warningWrongSerial);
                     return;
                 }
-                comm.SendFrame(CommandSet.SerialNumber, true, iSet);
+                comm.SendFrame(CommandSet.SerialNumber, true, serialNumber);
             }
         }
 
@@ -732,7 +728,7 @@ namespace CompactPumpe
         private void WriteParameterXML()
         {
             string strTemp;
-            UInt16 strChecksum = 0xffff;
+            UInt16 checksum = 0xffff;
 
             while (this.RequestQueue.Count != 0)
             {
@@ -817,12 +813,12 @@ namespace CompactPumpe
                 //calculate checksum
                 for (int i = 0; i < (PrmList.Length / 2); i++)
                 {
-                    strChecksum += Crc16Ccitt(PrmList[1, i], strChecksum, 0xA001);
-                    strChecksum &= 0xffff;
+                    checksum += Crc16Ccitt(PrmList[1, i], checksum, 0xA001);
+                    checksum &= 0xffff;
                 }
                 xml.WriteStartElement("Parameter");
                 xml.WriteAttributeString("name", "BackupValue");
-                xml.WriteAttributeString("value", strChecksum.ToString());
+                xml.WriteAttributeString("value", checksum.ToString());
                 xml.WriteEndElement();
 
                 xml.WriteStartElement("Parameter");
@@ -955,10 +951,9 @@ namespace CompactPumpe
 
         private int GetTime(string t)
         {
-            string strTemp = t;
             string[] arrTemp;
             int iTemp;
-            arrTemp = strTemp.Split(':');
+            arrTemp = t.Split(':');
             iTemp = 0;
             try
             {
