@@ -630,7 +630,7 @@ namespace CompactPumpe
                 // Sorted so the curves are queued, and arrive, in ascending order.
                 printDialog.selectedCurves.Sort();
                 
-                dia = new PrintDialog();
+                printerDialog = new PrintDialog();
                 repCurveIds = printDialog.selectedCurves;
                 foreach( int selectedCurve in printDialog.selectedCurves)
                 {
@@ -666,24 +666,24 @@ namespace CompactPumpe
                           // New document for the print data
                     PrintDocument doc = new PrintDocument();
                           // Choose the right printer for printing
-                    doc.PrinterSettings = dia.PrinterSettings;
+                    doc.PrinterSettings = printerDialog.PrinterSettings;
 
                           // Specify the event handler to create the printer lines
                     doc.PrintPage += new PrintPageEventHandler(printRep_PrintPage);
                     pagenumber = 0;
 
                           // New preview document
-                    pdia = new PrintPreviewDialog();
+                    previewDialog = new PrintPreviewDialog();
 
                           // Select the already filled print document as source document
-                    pdia.Document = doc;
+                    previewDialog.Document = doc;
 
                     // A placeholder, so the button search below runs on an empty strip if the
                     // preview has no "toolStrip1".
                     ToolStrip stripList = new ToolStrip();
                     stripList.Name = "wrongToolStrip";
                               // Iterate over the items of the toolstrip in order to find the right one
-                    foreach (Control ctl in pdia.Controls)
+                    foreach (Control ctl in previewDialog.Controls)
                     {
                         if ( ctl.Name.Equals("toolStrip1") )
                         {
@@ -721,7 +721,7 @@ namespace CompactPumpe
                     printProccesButton.Click += this.Print_Click;
 
                           // Show the preview dialog
-                    pdia.ShowDialog(this);
+                    previewDialog.ShowDialog(this);
 
                 }
                 // reset all data in lists

@@ -89,8 +89,8 @@ namespace CompactPumpe
                         // counter equal to the shown one, or at most 2 above it, is taken as the
                         // next pressing. For example, with 120 shown, 120 to 122 are accepted and
                         // 123 goes to the else branch. An accepted pressing sets preCurveFunction,
-                        // so the next curve read runs PerformCurveSecurity2. Any other value runs
-                        // PerformCurveSecurity with the previously known counter.
+                        // so the next curve read runs SaveCurveBackup. Any other value runs
+                        // RequestCurveBackup with the previously known counter.
                         case CommandSet.PressingCompleted:
                             uint cnt;
                             cnt = BitConverter.ToUInt32(packet.byteData, 0);
@@ -106,8 +106,8 @@ namespace CompactPumpe
                             {
                                 tickCounter = 0;
                                 lblRef.Visible = false;
-                                // PerformCurveSecurity
-                                PerformCurveSecurity(TP.OperatingCounter);
+                                // RequestCurveBackup
+                                RequestCurveBackup(TP.OperatingCounter);
                             }
 
                             // The service tab fields are only overwritten while their timer value
@@ -204,9 +204,9 @@ namespace CompactPumpe
 
                             Console.WriteLine("## Operating-Curve: " + curve.OperatingCounter + ".");
                             
-                            // PerformCurveSecurity
+                            // RequestCurveBackup
                             if (preCurveFunction == 1)
-                                PerformCurveSecurity2(curve, null);
+                                SaveCurveBackup(curve, null);
                             
                             // A curve with counter 0 is not drawn. While printing, curves are
                             // collected instead. Collection counts as finished once the write
@@ -1062,13 +1062,13 @@ namespace CompactPumpe
                             }
 
                             // While START is set and STOP is clear, a press-complete bit in the
-                            // data runs PerformCurveSecurity. This only happens if the counter
+                            // data runs RequestCurveBackup. This only happens if the counter
                             // differs from the shown one.
                             if ((ControlFlags & START) != 0 && (ControlFlags & STOP) == 0)
                             {
                                 if ((Convert.ToUInt32(packet.data) & PRESS_COMPLETE_FLAG) != 0 && TP.OperatingCounter != Convert.ToUInt32(txtOperatingCounter.Text))
                                 {
-                                    PerformCurveSecurity(TP.OperatingCounter);
+                                    RequestCurveBackup(TP.OperatingCounter);
                                 }
                             }
                             break;

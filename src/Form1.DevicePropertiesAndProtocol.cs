@@ -410,20 +410,20 @@ namespace CompactPumpe
             {
                 return;
             }
-            dia = new PrintDialog();
+            printerDialog = new PrintDialog();
             PrintDocument pd = new PrintDocument();
-            pd.PrinterSettings = dia.PrinterSettings;
+            pd.PrinterSettings = printerDialog.PrinterSettings;
             pd.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
-            pdia = new PrintPreviewDialog();
-            pdia.Width = Width;
-            pdia.Height = Height;
-            pdia.Document = pd;
+            previewDialog = new PrintPreviewDialog();
+            previewDialog.Width = Width;
+            previewDialog.Height = Height;
+            previewDialog.Document = pd;
             ToolStrip ts = new ToolStrip();
             ts.Name = "wrongToolStrip";
             // The stock preview toolbar and its buttons are found by their built-in names. If a
             // name is not found, a fresh placeholder is used instead, so the Remove calls do
             // nothing and the replacement button is still inserted.
-            foreach( Control c in pdia.Controls)
+            foreach( Control c in previewDialog.Controls)
             { 
             	if(c.Name.Equals("toolStrip1")){ ts = c as System.Windows.Forms.ToolStrip;break;}
             }
@@ -452,20 +452,20 @@ namespace CompactPumpe
 			blankButton.Text=" ";
 			blankButton.Visible=true;
         	ts.Items.Insert(0,blankButton);
-        	pdia.ShowDialog();
-        	pdia.Dispose();
+        	previewDialog.ShowDialog();
+        	previewDialog.Dispose();
         	pd.Dispose();
-        	dia.Dispose();
+        	printerDialog.Dispose();
         }
         private void Print_Click(  object sender, EventArgs e)
         {
             // Only the printer name and the copy count are taken from the dialog before the
             // previewed document is printed.
-            if(dia.ShowDialog()==DialogResult.OK)
+            if(printerDialog.ShowDialog()==DialogResult.OK)
         	{
-        		pdia.Document.PrinterSettings.PrinterName = dia.PrinterSettings.PrinterName;
-        		pdia.Document.PrinterSettings.Copies = dia.PrinterSettings.Copies;
-                pdia.Document.Print();
+        		previewDialog.Document.PrinterSettings.PrinterName = printerDialog.PrinterSettings.PrinterName;
+        		previewDialog.Document.PrinterSettings.Copies = printerDialog.PrinterSettings.Copies;
+                previewDialog.Document.Print();
             }
         }
         /// <summary>

@@ -69,9 +69,9 @@ namespace CompactPumpe
         #region Kurvensicherung
 
         /// <summary>
-        /// Fordert die Kurve mit dem Zähler an; die fertige Kurve geht an PerformCurveSecurity2.
+        /// Fordert die Kurve mit dem Zähler an; die fertige Kurve geht an SaveCurveBackup.
         /// </summary>
-        private void PerformCurveSecurity(uint counter)
+        private void RequestCurveBackup(uint counter)
         {
             byte[] requestValue = new byte[6];
             Array.Copy(BitConverter.GetBytes(counter), 0, requestValue, 0, 4);
@@ -86,7 +86,7 @@ namespace CompactPumpe
         /// Speichert den 256-Byte-Datensatz der Pressung als &lt;Seriennummer&gt;_&lt;Zähler&gt;.crv in folder oder, wenn null,
         /// im Ordner von Settings.Default.Diary.
         /// </summary>
-        private void PerformCurveSecurity2(DataCurve curve, string folder)
+        private void SaveCurveBackup(DataCurve curve, string folder)
         {
             if (folder == null)
                 folder = Settings.Default.Diary;

@@ -25,7 +25,7 @@ namespace CompactPumpe
         private Calculations calc;
         private int currentRepCurve = 0; // Aktuelle Kurvennummer (Zählt die Kurven hoch, die gedruckt werden sollen)
         private int pages = 0;
-        private SizeF s2;
+        private SizeF labelSize;
 
         public static uint StartCount;
         public static bool FORCE_DATA;
@@ -134,19 +134,19 @@ namespace CompactPumpe
                 {
                     // The label box starts 30 left of pos[2] and ends at pos[3], so it wraps
                     // before the value column.
-                    s2 = g.MeasureString(CurveData_Current_lblPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
-                    g.DrawString(CurveData_Current_lblPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), s2));
+                    labelSize = g.MeasureString(CurveData_Current_lblPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
+                    g.DrawString(CurveData_Current_lblPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), labelSize));
                     g.DrawString(Convert.ToString(100), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
                 else
                 {
-                    s2 = g.MeasureString(lblPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
-                    g.DrawString(lblPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), s2));
+                    labelSize = g.MeasureString(lblPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
+                    g.DrawString(lblPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), labelSize));
                     g.DrawString(repCurve.DesiredPressure.ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
 
                 // Werte neu definieren
-                yLinePos += ((totalSize.Height > s2.Height) ? Convert.ToInt32(totalSize.Height) : Convert.ToInt32(s2.Height)) + 5;
+                yLinePos += ((totalSize.Height > labelSize.Height) ? Convert.ToInt32(totalSize.Height) : Convert.ToInt32(labelSize.Height)) + 5;
                 totalSize = g.MeasureString(lblBatteryVoltage2.Text, LineFont2, pos[1] - pos[0]);
                 g.DrawString(lblBatteryVoltage2.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[0], yLinePos), totalSize));
 
@@ -165,19 +165,19 @@ namespace CompactPumpe
                 }
                 else if (CurrentProcessDataCurve)
                 {
-                    s2 = g.MeasureString(CurveData_Current_lblMaxPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
-                    g.DrawString(CurveData_Current_lblMaxPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), s2));
+                    labelSize = g.MeasureString(CurveData_Current_lblMaxPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
+                    g.DrawString(CurveData_Current_lblMaxPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), labelSize));
                     g.DrawString(Convert.ToString(repCurve.DesiredPressure > 0 ? repCurve.MaxPressure * 100 / repCurve.DesiredPressure : 100), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
                 else
                 {
-                    s2 = g.MeasureString(lblMaxPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
+                    labelSize = g.MeasureString(lblMaxPerssure.Text, LineFont2, pos[3] - pos[2] + 30);
                   
-                    g.DrawString(lblMaxPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), s2));
+                    g.DrawString(lblMaxPerssure.Text, LineFont2, Brushes.Black, new RectangleF(new PointF(pos[2] - 30, yLinePos), labelSize));
                     g.DrawString(repCurve.MaxPressure.ToString(), LineFont2, Brushes.Black, pos[3], yLinePos);
                 }
 
-                yLinePos += ((totalSize.Height > s2.Height) ? Convert.ToInt32(totalSize.Height) : Convert.ToInt32(s2.Height)) + 5;
+                yLinePos += ((totalSize.Height > labelSize.Height) ? Convert.ToInt32(totalSize.Height) : Convert.ToInt32(labelSize.Height)) + 5;
 
                 // Ausgabe Warnings
                 lineStr = "";

@@ -554,7 +554,7 @@ namespace CompactPumpe
         {
             // Previews a test report with one built-up DataCurve. numPressureLimitH and
             // numPressureLimitL are set to 500 and 300 and keep these values after the preview.
-            dia = new PrintDialog();
+            printerDialog = new PrintDialog();
             PrintDocument doc = new PrintDocument();
 
             numPressureLimitH.Value = 500;
@@ -589,20 +589,20 @@ namespace CompactPumpe
             repCurves.Add(dc1);
             repCurveIds.Add(333);
 
-            doc.PrinterSettings = dia.PrinterSettings;
+            doc.PrinterSettings = printerDialog.PrinterSettings;
             doc.PrintPage += new PrintPageEventHandler(printRep_PrintPage);
 
             pagenumber = 0;
 
-            pdia = new PrintPreviewDialog();
-            pdia.Document = doc;
+            previewDialog = new PrintPreviewDialog();
+            previewDialog.Document = doc;
 
             // Finds the stock print button by its internal names in PrintPreviewDialog and puts a
             // button calling Print_Click in its place. If the tool strip is not found, the new
             // button lands on a detached ToolStrip and the dialog keeps its own print button.
             ToolStrip toolStrip = new ToolStrip();
             toolStrip.Name = "wrongToolStrip";
-            foreach (Control con in pdia.Controls)
+            foreach (Control con in previewDialog.Controls)
             {
                 if (con.Name.Equals("toolStrip1"))
                 {
@@ -626,10 +626,10 @@ namespace CompactPumpe
             but.Visible = true;
             toolStrip.Items.Insert(0, but);
             but.Click += new EventHandler(Print_Click);
-            pdia.ShowDialog(this);
-            pdia.Dispose();
+            previewDialog.ShowDialog(this);
+            previewDialog.Dispose();
             doc.Dispose();
-            dia.Dispose();
+            printerDialog.Dispose();
             repCurves.Clear();
             repCurveIds.Clear();
         }

@@ -63,8 +63,8 @@ namespace CompactPumpe
 
         private Functions func;
         private Form2 printDialog;
-        private System.Windows.Forms.PrintDialog dia;
-        private System.Windows.Forms.PrintPreviewDialog pdia;
+        private System.Windows.Forms.PrintDialog printerDialog;
+        private System.Windows.Forms.PrintPreviewDialog previewDialog;
         private System.Timers.Timer startup;
         private UsbLibrary.UsbHidPort usbHid;
         private StyleButton lastbutton;
