@@ -96,7 +96,7 @@ namespace CompactPumpe
 
 
         SystemReset = 170,
-        FurmwareUpdate,
+        FirmwareUpdate,
         
         START_Control = 240,
         SERVO_Control,

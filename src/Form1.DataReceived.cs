@@ -88,7 +88,7 @@ namespace CompactPumpe
                         // Bytes 0-3 hold the device's pressing counter in host byte order. A
                         // counter equal to the shown one, or at most 2 above it, is taken as the
                         // next pressing. For example, with 120 shown, 120 to 122 are accepted and
-                        // 123 goes to the else branch. An accepted pressing sets preCurveFunction,
+                        // 123 goes to the else branch. An accepted pressing sets saveNextCurve,
                         // so the next curve read runs SaveCurveBackup. Any other value runs
                         // RequestCurveBackup with the previously known counter.
                         case CommandSet.PressingCompleted:
@@ -100,7 +100,7 @@ namespace CompactPumpe
                                 cnt <= (System.Convert.ToInt32(txtOperatingCounter.Text) + 2))
                             {
                                 TP.OperatingCounter = cnt;
-                                preCurveFunction = 1;
+                                saveNextCurve = 1;
                             }
                             else 
                             {
@@ -205,7 +205,7 @@ namespace CompactPumpe
                             Console.WriteLine("## Operating-Curve: " + curve.OperatingCounter + ".");
                             
                             // RequestCurveBackup
-                            if (preCurveFunction == 1)
+                            if (saveNextCurve == 1)
                                 SaveCurveBackup(curve, null);
                             
                             // A curve with counter 0 is not drawn. While printing, curves are

@@ -279,7 +279,7 @@ namespace CompactPumpe
 			this.txtSystemDate = new System.Windows.Forms.TextBox();
 			this.lblPressingCycles = new System.Windows.Forms.Label();
 			this.dfuDialog = new System.Windows.Forms.OpenFileDialog();
-			this.xmlSafeDialog = new System.Windows.Forms.SaveFileDialog();
+			this.xmlSaveDialog = new System.Windows.Forms.SaveFileDialog();
 			this.xmlOpenDialog = new System.Windows.Forms.OpenFileDialog();
 			this.timerPolling = new System.Windows.Forms.Timer(this.components);
 			this.panel2 = new System.Windows.Forms.Panel();

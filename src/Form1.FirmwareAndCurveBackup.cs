@@ -76,7 +76,7 @@ namespace CompactPumpe
             byte[] requestValue = new byte[6];
             Array.Copy(BitConverter.GetBytes(counter), 0, requestValue, 0, 4);
 
-            preCurveFunction = 1;
+            saveNextCurve = 1;
             // Folgeblöcke werden mit txtOperatingCounter angefordert
             getNewestCurve = true;
             comm.SendFrame(CommandSet.OperatingCurve, false, requestValue);
@@ -100,7 +100,7 @@ namespace CompactPumpe
 
                 File.WriteAllBytes(Path.Combine(folder, txtSerial.Text + "_" + curve.OperatingCounter.ToString("D6") + ".crv"), record);
             }
-            preCurveFunction = 0;
+            saveNextCurve = 0;
         }
 
         #endregion

@@ -1136,9 +1136,9 @@ private void InitializeComponentPart4()
     // 
     this.dfuDialog.Filter = "DFU-Firmware|*.dfu";
     // 
-    // xmlSafeDialog
+    // xmlSaveDialog
     // 
-    this.xmlSafeDialog.Filter = "Tool Parameter-File|*.intc";
+    this.xmlSaveDialog.Filter = "Tool Parameter-File|*.intc";
     // 
     // xmlOpenDialog
     // 

@@ -94,7 +94,7 @@ namespace CompactPumpe
         private int pagenumber = 0;
         private int pollingInterval1 = 0;
         private int pollingInterval2 = 0;
-        private int preCurveFunction = 0;
+        private int saveNextCurve = 0;
         private int tickCounter = 0;
         private int DayCycleCount = 0;
         private int DayCycleNumber = 0;
@@ -735,9 +735,9 @@ namespace CompactPumpe
                 Application.DoEvents();
             }
 
-            if (xmlSafeDialog.ShowDialog() == DialogResult.OK)
+            if (xmlSaveDialog.ShowDialog() == DialogResult.OK)
             {
-                XmlTextWriter xml = new XmlTextWriter(xmlSafeDialog.FileName, System.Text.Encoding.Default);
+                XmlTextWriter xml = new XmlTextWriter(xmlSaveDialog.FileName, System.Text.Encoding.Default);
                 xml.WriteStartDocument();
                 xml.WriteStartElement("DeviceParameters");
                 xml.WriteStartElement("Parameter");
@@ -981,7 +981,7 @@ namespace CompactPumpe
         private TextBox txtCurveDate;
         private TabPage tabService;
         private TabPage tabParameter;
-        private SaveFileDialog xmlSafeDialog;
+        private SaveFileDialog xmlSaveDialog;
         private OpenFileDialog xmlOpenDialog;
         private System.Windows.Forms.Timer timerPolling;
         private ToolStripStatusLabel txtIndicator;

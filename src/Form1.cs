@@ -373,7 +373,7 @@ namespace CompactPumpe
                 {
                     // Final exact zero in its own try, so the gauges still reset if the sweep
                     // itself threw. Float steps may not end on exactly 0.
-                    gaugeTemp.Invoke(setval, gaugeTemp, gaugeVoltage, Convert.ToSingle(0), Convert.ToSingle(0));
+                    gaugeTemp.Invoke(setval, gaugeTemp, gaugeVoltage, 0f, 0f);
                 }
                 catch { }
             });
