@@ -118,8 +118,9 @@ namespace CompactPumpe
 			if (FORCE_DATA) {
 				// Get max. Druck
 				for (i = msg.Data.Length - 1; i > 0; i -= 1) {
-					if (calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE) > curveMax) {
-						curveMax = calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
+					int force = calc.CalculateForceData(msg.Data[i] * 2 * 10, System.Convert.ToDouble(msg.CorrFactor == 0 ? CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / CORR_FACTOR_MULTIPLIER, System.Convert.ToDouble(DP.PistonDiameter) / 10d, SPRING_FORCE);
+					if (force > curveMax) {
+						curveMax = force;
 						curveMaxPos = i;
 					}
 					if ((msg.Data[i] == 0) && (msg.Data[i - 1] > 0)) 

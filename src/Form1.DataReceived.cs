@@ -204,7 +204,7 @@ namespace CompactPumpe
 
                             Console.WriteLine("## Operating-Curve: " + curve.OperatingCounter + ".");
                             
-                            // RequestCurveBackup
+                            // SaveCurveBackup
                             if (saveNextCurve == 1)
                                 SaveCurveBackup(curve, null);
                             

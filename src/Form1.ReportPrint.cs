@@ -301,9 +301,10 @@ namespace CompactPumpe
                 {
                     // The test is strictly greater, so among equal peaks the highest index, met
                     // first, is kept. Data that is never above 0 leaves maxIndex at 0.
-                    if (calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE) > maxPressure)
+                    int force = calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE);
+                    if (force > maxPressure)
                     {
-                        maxPressure = calc.CalculateForceData((msg.Data[i] * 2 * 10), Convert.ToDouble(msg.CorrFactor == 0 ? Form1.CORR_FACTOR_MULTIPLIER : msg.CorrFactor) / Form1.CORR_FACTOR_MULTIPLIER, Convert.ToDouble(Form1.DP.PistonDiameter) / 10, Form1.SPRING_FORCE);
+                        maxPressure = force;
                         maxIndex = i;
                     }
                     // Scanning backwards, each match overwrites endingPoint, so it ends as the

@@ -386,14 +386,16 @@ namespace CompactPumpe
             if (File.Exists(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Logo.png")))
             {
                 Stream reader = File.OpenRead(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Logo.png"));
-                pictureBox1.Image = new Bitmap(Image.FromStream(reader));
+                using (Image image = Image.FromStream(reader))
+                    pictureBox1.Image = new Bitmap(image);
                 reader.Close();
                 reader.Dispose();
             }
             if (File.Exists(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DeviceImage.png")))
             {
                 Stream reader = File.OpenRead(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DeviceImage.png"));
-                pictureBox2.Image = new Bitmap(Image.FromStream(reader));
+                using (Image image = Image.FromStream(reader))
+                    pictureBox2.Image = new Bitmap(image);
                 reader.Close();
                 reader.Dispose();
             }
